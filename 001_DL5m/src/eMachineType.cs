@@ -1,0 +1,8 @@
+namespace DL5m
+{
+    enum eMachineType
+    {
+        HydraulicMachine,
+        ManualMachine            
+    }
+}
