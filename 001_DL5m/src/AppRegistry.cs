@@ -1370,6 +1370,27 @@ namespace DL5m
             }
         }
 
+        public string VaultURL
+        {
+            get
+            {
+                return regKeyData.GetValue("Vault URL", "").ToString();
+            }
+        }
+
+        public string UpdateURL
+        {
+            get
+            {
+                return regKeyData.GetValue("Update URL", "https://update.example/dl5m/update").ToString();
+            }
+
+            set
+            {
+                regKeyData.SetValue("Update URL", value);
+            }
+        }
+
         public bool bSwitchOnWiFi
         {
             get

@@ -88,6 +88,11 @@ namespace DL5m
         public static bool bAllowToggleToEnglish;
         public static string strDisplayLanguage;
         public static string strUsersLanguage;
+        public static string englishText = "English";
+        public static string espanolText = "Español";
+        public static string portugueseText = "Português";
+        public static string russianText = "Русский";
+        public static string simplifiedChineseText = "简体中文";
 
         // Barcode
         public static Barcode barcode = new Barcode();
@@ -132,6 +137,40 @@ namespace DL5m
 
         public enum ActionCode { NEXT, BACK, CANCEL };
         public static ActionCode StepCode;
+
+        public const double INCH_MM = 25.4;     // mm per inch
+
+        // Display text indices of FormTools
+        public enum Dtext
+        {
+            cancel = 4, tools = 191, cannotFindStorageCard = 193, cannotCreateDir = 194, copyingFile = 195,
+            unableToCopy = 196, filesCopied = 197, noFilesToCopy = 198, cannotFindFile = 199, noConnection = 203,
+            resetNow = 211, resetComputer1 = 212, selections = 213, t1 = 214, t2 = 215, t3 = 216, t4 = 217, t5 = 218,
+            updateSoftware = 219, copyReportFiles = 220, resetComputer = 221, help = 222
+        };
+
+        // FusionCalc.eFusionTypeAndSpecCode under the names FormPipeButt and FormReport use.
+        // BUTT_FUSION is butt fusion with no listed specification, where the user enters the interfacial pressures
+        public enum eFusionTypeSpecCode { BUTT_FUSION = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER, MITER = (int)FusionCalc.eFusionTypeAndSpecCode.MITER };
+        public enum eFusionTypeAndSpec
+        {
+            HDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620,
+            MDPE_BUTT_ISO_4427_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP,
+            HDPE_BUTT_ISO_4437_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP,
+            MDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP,
+            MDPE_BUTT_EN12201_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_GIS_PL2_3,
+            HDPE_BUTT_EN12201_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_PROFUSE,
+            MDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08,
+            MDPE_SDR11_D478_NO_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL,
+            RECON_ABS_MDPE_TR3_39_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT,
+            GENERIC_PIPE_MDPE_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER,
+            HDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1,
+            RECON_MDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11,
+            GENERIC_PIPE_HDPE_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.MITER,
+            RECON_HDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD,
+            RECON_MDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP,
+            RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33
+        };
 
         // Test stuff
         public static int demoPressurePSI = 1000;  // psi
@@ -565,6 +604,10 @@ namespace DL5m
             //
             labelVaultAccount.Visible = false;
             labelVaultAccount.Text = "";
+            if (appRegistry.VaultURL != "")
+            {
+                VaultURL = appRegistry.VaultURL;
+            }
             appRegistry.ParametersEntered = 0;
         }
 
@@ -1676,6 +1719,10 @@ namespace DL5m
 
                     try
                     {
+                        if (this.serialPortDL4.IsOpen && this.serialPortDL4.BytesToRead > 0)
+                        {
+                            serialDataRecv(this.serialPortDL4, null);   // Mono's SerialPort never raises DataReceived: read what has arrived
+                        }
                         if (bRequestFirmwareVersion)
                         {
                             // request firmware version number
@@ -2728,7 +2775,7 @@ namespace DL5m
         {
             // get execution path - first, get the folder of DL5m
             string strThisQualifiedAssemblyName = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-            string thisExePath = System.IO.Path.GetDirectoryName(strThisQualifiedAssemblyName);
+            string thisExePath = System.IO.Path.GetDirectoryName(new Uri(strThisQualifiedAssemblyName).LocalPath);
             //
             strISpath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\McElroy\ISdl5";
             //Create Update directory

@@ -120,7 +120,7 @@ namespace DL5m
             RegistryKey regCurrentUser = null;
             try
             {
-                String GPSid = "\\System\\CurrentControlSet\\GPS Intermediate Driver";
+                String GPSid = "System\\CurrentControlSet\\GPS Intermediate Driver";
                 regCurrentUser = Registry.LocalMachine.OpenSubKey(GPSid, true);
                 currentVal = (int)regCurrentUser.GetValue("IsEnabled");
                 if (currentVal != 1)
@@ -142,7 +142,7 @@ namespace DL5m
             int ourSerialPort = 4; // GPS is the COM4 port
             try
             {
-                String GPSid = "\\System\\CurrentControlSet\\GPS Intermediate Driver\\Multiplexer";
+                String GPSid = "System\\CurrentControlSet\\GPS Intermediate Driver\\Multiplexer";
                 regCurrentUser = Registry.LocalMachine.OpenSubKey(GPSid, true);
                 string strComPort = regCurrentUser.GetValue("DriverInterface").ToString();
                 if (strComPort != ourComPort)
@@ -150,7 +150,7 @@ namespace DL5m
                     regCurrentUser.SetValue("DriverInterface", ourComPort);
                 }
 
-                GPSid = "\\System\\CurrentControlSet\\GPS Intermediate Driver\\Multiplexer\\ActiveDevice";
+                GPSid = "System\\CurrentControlSet\\GPS Intermediate Driver\\Multiplexer\\ActiveDevice";
                 regCurrentUser = Registry.LocalMachine.OpenSubKey(GPSid, true);
                 regCurrentUser.SetValue("Index", ourSerialPort, RegistryValueKind.DWord);
             }
@@ -165,7 +165,7 @@ namespace DL5m
 
             try
             {
-                String GPSid = "\\Drivers\\BuiltIn\\InstantFix";
+                String GPSid = "Drivers\\BuiltIn\\InstantFix";
                 regCurrentUser = Registry.LocalMachine.OpenSubKey(GPSid, true);
                 int iEnableAGPS = (int)regCurrentUser.GetValue("EnableAGPS");
                 // if currently set to enabled, turn it off
@@ -192,6 +192,7 @@ namespace DL5m
         private void RemoveStartMenuItems()
         {
             string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu);
+            if (folderPath == "") return;   // no Start Menu folder on a desktop (Mono)
             List<string> lstDeletedFiles = new List<string>();
             lstDeletedFiles.Clear();
             foreach (string file in Directory.GetFiles(folderPath, "*.*"))
@@ -234,7 +235,7 @@ namespace DL5m
             RegistryKey regCurrentUser = null;
             try
             {
-                String blId = "\\ControlPanel\\BackLight";
+                String blId = "ControlPanel\\BackLight";
                 regCurrentUser = Registry.CurrentUser.OpenSubKey(blId, true);
                 regCurrentUser.SetValue("ACTimeoutUnchecked", 120, RegistryValueKind.DWord);
                 regCurrentUser.SetValue("ACTimeout", 0, RegistryValueKind.DWord);
@@ -255,7 +256,7 @@ namespace DL5m
             RegistryKey regCurrentUser = null;
             try
             {
-                String ctId = "\\System\\GDI\\ClearType";
+                String ctId = "System\\GDI\\ClearType";
                 regCurrentUser = Registry.LocalMachine.CreateSubKey(ctId);
             }
             catch (Exception e)
@@ -275,19 +276,19 @@ namespace DL5m
         {
             RegistryKey regCurrentUser= null;
             // Reassign Scan button
-            String buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
+            String buttonId = "Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
             // Reassign Reset button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C2"; // Reset
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C2"; // Reset
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
             // Reassign On/Off button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C3"; // On/Off
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C3"; // On/Off
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
@@ -295,14 +296,14 @@ namespace DL5m
             regCurrentUser.SetValue("Flags", 0x0D, RegistryValueKind.DWord);
 
             // Reassign Phone On/Off button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C4"; // Phone On/Off
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C4"; // Phone On/Off
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("", "", RegistryValueKind.String);
             regCurrentUser.SetValue("Flags", 0x0E, RegistryValueKind.DWord);
             // Reassign Instant Messaging button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("", "\"\\Windows\\Start Menu\\Programs\\ScanAgent.lnk\"", RegistryValueKind.String);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
@@ -316,20 +317,20 @@ namespace DL5m
         {
             RegistryKey regCurrentUser = null;
             // Reassign Reset button
-            String buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C2"; // Reset
+            String buttonId = "Software\\Microsoft\\Shell\\Keys\\40C2"; // Reset
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0x7C12F370, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x01, RegistryValueKind.DWord);
             // Instant Messaging button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("", "", RegistryValueKind.String);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
             // Reassign Scan button
-            buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
+            buttonId = "Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
@@ -340,7 +341,7 @@ namespace DL5m
         public void AssignArrowButtonToCameraFocus()
         {
             RegistryKey regCurrentUser = null;
-            String buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
+            String buttonId = "Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("", "\"\\Windows\\Start Menu\\Programs\\Camera Focus.lnk\"", RegistryValueKind.String);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
@@ -352,7 +353,7 @@ namespace DL5m
         public void RemoveCameraFocusFromArrowButton()
         {
             RegistryKey regCurrentUser = null;
-            String buttonId = "\\Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
+            String buttonId = "Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("", "", RegistryValueKind.String);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
@@ -445,7 +446,7 @@ namespace DL5m
             RegistryKey regLocalMachine = null;
             try
             {
-                String tsId = "\\Software\\Microsoft\\Shell\\TaskSwitch";
+                String tsId = "Software\\Microsoft\\Shell\\TaskSwitch";
                 regLocalMachine = Registry.LocalMachine.CreateSubKey(tsId);
                 regLocalMachine.SetValue("0", "");
                 regLocalMachine.SetValue("1", "");
