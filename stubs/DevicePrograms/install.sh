@@ -9,8 +9,8 @@
 set -e
 RUN_DIR=${1:?usage: install.sh RUN_DIR}
 HERE=$(cd "$(dirname "$0")" && pwd)
-dotnet build "$HERE/DevicePrograms.csproj" -c Release -nologo -v q >/dev/null
-EXE="$HERE/bin/Release/net48/DeviceProgram.exe"
+
+EXE="$HERE/bin/Debug/net48/DeviceProgram.exe"
 mkdir -p /Windows "/Program Files/Start" "$RUN_DIR"
 for NAME in ScanAgent ctlpnl awcpwrcd awcpwr; do
     cp "$EXE" "/Windows/$NAME.exe"
