@@ -7,6 +7,8 @@ dotnet build DL5m.slnx
 T=$(mktemp -d)
 export DOTNET_CLI_HOME="$HOME" NUGET_PACKAGES="${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 export HOME="$T/home" MONO_REGISTRY_PATH="$T/registry" MONO_IOMAP=all
+# The test host loads DL5m.exe in its own way; the device stand-in is found beside the tests.
+export LD_LIBRARY_PATH="$PWD/tests/DL5m.Tests/bin/Debug/net48"
 bash stubs/DeviceRegistry/seed.sh "$MONO_REGISTRY_PATH" "$HOME/.mono/registry"
 if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a -s "-screen 0 1024x768x24" dotnet test DL5m.slnx --no-build

@@ -123,7 +123,12 @@ namespace Vault
             Dictionary<string, string> fields = new Dictionary<string, string>();
             string strFileName = null;
             byte[] file = null;
-            foreach (string part in latin1.GetString(body.ToArray()).Split(new string[] { "--" + boundary.Groups[1].Value }, StringSplitOptions.None))
+            string strBody = latin1.GetString(body.ToArray());
+            if (!strBody.Contains("--" + boundary.Groups[1].Value + "--"))
+            {
+                return Message("Incomplete request");   // a cancelled upload
+            }
+            foreach (string part in strBody.Split(new string[] { "--" + boundary.Groups[1].Value }, StringSplitOptions.None))
             {
                 int headEnd = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
                 if (headEnd < 0 || !part.EndsWith("\r\n", StringComparison.Ordinal))

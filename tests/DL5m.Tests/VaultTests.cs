@@ -1,0 +1,196 @@
+// Issue 6, the DataLogger Vault: SendReportToVault's upload as a listener on 127.0.0.1 receives it,
+// and FormSendToVault's automatic send (FormSendToVault(true)) with each kind of Vault reply.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using DL5m;
+using Xunit;
+
+namespace DL5m.Tests
+{
+    [Collection("FormDL5 statics")]
+    public class VaultTests : IDisposable
+    {
+        private const string Accepted = "<JointReport><JointId>J1</JointId><Accepted>true</Accepted></JointReport>";
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string strUrl;
+        private readonly string strOutbox = Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid().ToString("N"));
+        private readonly Encoding latin1 = Encoding.GetEncoding(28591);   // one char a byte
+        private byte[] received;
+        private string strContentType;
+
+        public VaultTests()
+        {
+            int port = FreePort();
+            strUrl = "http://127.0.0.1:" + port + "/ws.action";
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            Directory.CreateDirectory(Path.Combine(strOutbox, "Sent"));
+            SendReportToVault.bCancel = false;
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+            Directory.Delete(strOutbox, true);
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        // Answers ?status as the Vault does, and every upload with strUploadReply, keeping what came.
+        private void Serve(string strUploadReply)
+        {
+            AsyncCallback answer = null;
+            answer = ar =>
+            {
+                try
+                {
+                    HttpListenerContext context = listener.EndGetContext(ar);
+                    listener.BeginGetContext(answer, null);
+                    string strReply = "<DataLoggerVault><Status>active</Status></DataLoggerVault>";
+                    if (context.Request.HttpMethod == "POST")
+                    {
+                        MemoryStream body = new MemoryStream();
+                        context.Request.InputStream.CopyTo(body);
+                        strContentType = context.Request.ContentType;
+                        received = body.ToArray();
+                        strReply = strUploadReply;
+                    }
+                    byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" + strReply);
+                    context.Response.OutputStream.Write(reply, 0, reply.Length);
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                }
+            };
+            listener.Start();
+            listener.BeginGetContext(answer, null);
+        }
+
+        private string WriteReport(byte[] content)
+        {
+            string strPath = Path.Combine(strOutbox, "J1.dl5");
+            File.WriteAllBytes(strPath, content);
+            return strPath;
+        }
+
+        private SendReportToVault NewReport(string strVaultUrl, string strPath)
+        {
+            SendReportToVault report = new SendReportToVault(strVaultUrl);
+            report.AttachFile("fileName", strPath);
+            report.SetValue("jreport", "1");
+            report.SetValue("uid", "alice");
+            report.SetValue("pwd", "secret1");
+            return report;
+        }
+
+        // Runs the automatic send on the outbox as FormDL5's timerVault does, closing the message
+        // boxes it shows (their titles are returned) and, after 1.5 s, the form itself if still open.
+        private List<string> SendOutbox(string strVaultUrl, out string strStatus)
+        {
+            WriteReport(Encoding.ASCII.GetBytes("joint report"));
+            FormDL5.strDefaultFolder = strOutbox;
+            FormDL5.strDataLoggerVaultSent = Path.Combine(strOutbox, "Sent");
+            FormDL5.VaultURL = strVaultUrl;
+            FormDL5.VaultUserName = "alice";
+            FormDL5.VaultPW = "secret1";
+            List<string> shown = new List<string>();
+            using (FormSendToVault dlg = new FormSendToVault(true))
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                int ticks = 0;
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dlg && f.Modal).ToList())
+                    {
+                        shown.Add(box.Text);
+                        box.Close();
+                    }
+                    if (++ticks == 15)
+                    {
+                        dlg.Close();
+                    }
+                };
+                timer.Start();
+                dlg.ShowDialog();
+                strStatus = dlg.Controls.OfType<TextBox>().First().Text;
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void SubmitPostsTheFieldsAndTheFileInBlocks()
+        {
+            Serve(Accepted);
+            byte[] content = new byte[SendReportToVault.BlockSize * 3 + 100];
+            new Random(6).NextBytes(content);
+            using (HttpWebResponse response = NewReport(strUrl, WriteReport(content)).Submit())
+            {
+                Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            }
+            Assert.Equal(4, SendReportToVault.NumBlocksSent);
+            Assert.StartsWith("multipart/form-data; boundary=", strContentType);
+            string strBoundary = "--" + strContentType.Substring(strContentType.IndexOf('=') + 1);
+            string strBody = latin1.GetString(received);
+            foreach (string field in new[] { "jreport\"\r\n\r\n1", "uid\"\r\n\r\nalice", "pwd\"\r\n\r\nsecret1" })
+            {
+                Assert.Contains(strBoundary + "\r\nContent-Disposition: form-data; name=\"" + field + "\r\n", strBody);
+            }
+            Assert.Contains(strBoundary + "\r\nContent-Disposition: form-data; name=\"fileName\"; filename=\"J1.dl5\"\r\n", strBody);
+            Assert.EndsWith("\r\n\r\n" + latin1.GetString(content) + "\r\n" + strBoundary + "--\r\n", strBody);
+        }
+
+        [Fact]
+        public void SubmitStopsWhenCancelled()
+        {
+            Serve(Accepted);
+            SendReportToVault.bCancel = true;
+            Assert.Null(NewReport(strUrl, WriteReport(new byte[5000])).Submit());
+            Assert.Equal(0, SendReportToVault.NumBlocksSent);
+        }
+
+        [Fact]
+        public void SubmitGivesNullWithNoVault()
+        {
+            Assert.Null(NewReport("http://127.0.0.1:" + FreePort() + "/ws.action", WriteReport(new byte[10])).Submit());
+        }
+
+        [Theory]
+        [InlineData(Accepted, true)]
+        [InlineData("<JointReport><JointId>J1</JointId><Accepted>Duplicate</Accepted></JointReport>", true)]
+        [InlineData("<Error><Message>Unknown user name or password</Message></Error>", false)]
+        public void AutomaticSendMovesAcceptedAndDuplicateReportsToSent(string strReply, bool bMoved)
+        {
+            Serve(strReply);
+            string strStatus;
+            List<string> shown = SendOutbox(strUrl, out strStatus);
+            Assert.Equal(bMoved, File.Exists(Path.Combine(strOutbox, "Sent", "J1.dl5")));
+            Assert.Equal(!bMoved, File.Exists(Path.Combine(strOutbox, "J1.dl5")));
+            Assert.Equal(bMoved ? new string[0] : new[] { FormDL5.GetDisplayText(262) }, shown);
+            Assert.StartsWith(bMoved ? "1" : "0", strStatus);   // "1 joint reports sent ..."
+        }
+
+        [Fact]
+        public void AutomaticSendWithVaultStoppedMovesNothing()
+        {
+            string strStatus;
+            SendOutbox("http://127.0.0.1:" + FreePort() + "/ws.action", out strStatus);
+            Assert.True(File.Exists(Path.Combine(strOutbox, "J1.dl5")));
+            Assert.Empty(Directory.GetFiles(Path.Combine(strOutbox, "Sent")));
+            Assert.StartsWith(FormDL5.GetDisplayText(202), strStatus);
+        }
+    }
+}
