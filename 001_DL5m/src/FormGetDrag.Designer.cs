@@ -19,7 +19,7 @@ namespace DL5m
             this.inputPanelDrag = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.labelPressureUnit = new System.Windows.Forms.Label();
             this.labelDragInstructions = new System.Windows.Forms.Label();
-            this.linkLabelGaugePressure = new System.Windows.Forms.LinkLabel();
+            this.linkLabelGaugePressure = new System.Windows.Forms.Label();    // a Label: Mono's LinkLabel draws right-aligned text outside its box
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.menuItemBack = new System.Windows.Forms.MenuItem();
             this.menuItemSetDrag = new System.Windows.Forms.MenuItem();
@@ -115,7 +115,7 @@ namespace DL5m
         private Microsoft.WindowsCE.Forms.InputPanel inputPanelDrag;
         private System.Windows.Forms.Label labelPressureUnit;
         private System.Windows.Forms.Label labelDragInstructions;
-        public System.Windows.Forms.LinkLabel linkLabelGaugePressure;
+        public System.Windows.Forms.Label linkLabelGaugePressure;
         private System.Windows.Forms.MainMenu mainMenu1;
         private System.Windows.Forms.MenuItem menuItemBack;
         private System.Windows.Forms.MenuItem menuItemSetDrag;

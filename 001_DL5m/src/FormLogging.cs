@@ -159,9 +159,9 @@ namespace DL5m
 			// labelPressureGauge
 			// 
 			this.labelPressureGauge.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Bold);
-			this.labelPressureGauge.Location = new System.Drawing.Point(3, 51);
+			this.labelPressureGauge.Location = new System.Drawing.Point(3, 45);
 			this.labelPressureGauge.Name = "labelPressureGauge";
-			this.labelPressureGauge.Size = new System.Drawing.Size(167, 28);
+			this.labelPressureGauge.Size = new System.Drawing.Size(167, 34);    // Mono draws no line taller than its Label
 			this.labelPressureGauge.Text = "999.9";
 			this.labelPressureGauge.TextAlign = System.Drawing.ContentAlignment.TopRight;
 			// 

@@ -34,7 +34,7 @@ namespace DL5m
         private System.Windows.Forms.Label labelPressureUnit;
         private System.Windows.Forms.Label labelOpenClose;
         private System.Windows.Forms.Label labelOpenCloseTime;
-        public System.Windows.Forms.LinkLabel linkLabelPressureGauge;
+        public System.Windows.Forms.Label linkLabelPressureGauge;
         private System.Windows.Forms.MainMenu mainMenu1;
         private System.Windows.Forms.MenuItem menuItemBack;
         private System.Windows.Forms.MenuItem menuItemNext;
@@ -1409,7 +1409,7 @@ namespace DL5m
             this.labelPressureUnit = new System.Windows.Forms.Label();
             this.labelOpenClose = new System.Windows.Forms.Label();
             this.labelOpenCloseTime = new System.Windows.Forms.Label();
-            this.linkLabelPressureGauge = new System.Windows.Forms.LinkLabel();
+            this.linkLabelPressureGauge = new System.Windows.Forms.Label();    // a Label: Mono's LinkLabel draws right-aligned text outside its box
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.menuItemBack = new System.Windows.Forms.MenuItem();
             this.menuItemNext = new System.Windows.Forms.MenuItem();
@@ -1487,9 +1487,9 @@ namespace DL5m
             // 
             this.linkLabelPressureGauge.Font = new System.Drawing.Font("Tahoma", 20F, System.Drawing.FontStyle.Bold);
             this.linkLabelPressureGauge.ForeColor = System.Drawing.Color.Black;
-            this.linkLabelPressureGauge.Location = new System.Drawing.Point(3, 13);
+            this.linkLabelPressureGauge.Location = new System.Drawing.Point(3, 7);
             this.linkLabelPressureGauge.Name = "linkLabelPressureGauge";
-            this.linkLabelPressureGauge.Size = new System.Drawing.Size(167, 28);
+            this.linkLabelPressureGauge.Size = new System.Drawing.Size(167, 34);    // Mono draws no line taller than its Label
             this.linkLabelPressureGauge.TabIndex = 10;
             this.linkLabelPressureGauge.Text = "999.9";
             this.linkLabelPressureGauge.TextAlign = System.Drawing.ContentAlignment.TopRight;

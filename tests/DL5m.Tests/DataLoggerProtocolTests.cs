@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Windows.Forms;
 using DL5m;
 using Xunit;
 
@@ -175,6 +176,44 @@ namespace DL5m.Tests
             Assert.Equal(17, FormDL5.PressureOffset);
             Receive(BadCrc(Reply(0x18, 0x00, 0x05)));
             Assert.Equal(17, FormDL5.PressureOffset);
+        }
+
+        [Fact]
+        public void AboutClearsTheDataLoggerWhenNothingArrives()
+        {
+            Receive(Reply(0x10, 5, 2));
+            Receive(Reply(0x12, 0x04, 0xD2));
+            using (FormAbout about = new FormAbout())
+            {
+                Label text = (Label)typeof(FormAbout).GetField("labelCopyright", Any).GetValue(about);
+                Action tick = () => typeof(FormAbout).GetMethod("timerAbout_Tick", Any).Invoke(about, new object[] { null, EventArgs.Empty });
+                tick();
+                Assert.Contains("DataLogger®: MDL5-1234\r\nFirmware: v5.2", text.Text);
+                for (int i = 0; i < 4; i++)
+                    Call("RequestPressureData");     // nothing arrives: not connected after MAX_SERIAL_DATA_ERROR ticks
+                tick();
+                tick();
+                Assert.Contains("DataLogger®: \r\nFirmware: \r\n", text.Text);
+                Assert.EndsWith("---psi", text.Text);
+            }
+        }
+
+        [Theory]
+        [InlineData(0, "1450")]
+        [InlineData(1, "100.0")]
+        [InlineData(2, "102.1")]
+        [InlineData(3, "10.00")]
+        public void GaugeShowsThePressureInTheChosenUnit(int unit, string shown)
+        {
+            FormPrepare prepare = new FormPrepare { bFormLoaded = true };
+            typeof(FormDL5).GetField("dlgPrepare", Any).SetValue(dl, prepare);
+            typeof(FormDL5).GetField("fusionCalc", Any).SetValue(dl, new FusionCalc());
+            FormDL5.appRegistry.PressureUnitInx = unit;
+            Receive(Reply(10, 0, 0x05, 0xAA));     // 1450 psi
+            Call("timerDL4_Tick", null, EventArgs.Empty);
+            FormDL5.appRegistry.PressureUnitInx = 0;
+            prepare.Dispose();
+            Assert.Equal(shown, prepare.linkLabelPressureGauge.Text);
         }
     }
 }
