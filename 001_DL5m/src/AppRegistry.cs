@@ -1382,12 +1382,7 @@ namespace DL5m
         {
             get
             {
-                return regKeyData.GetValue("Update URL", "https://update.example/dl5m/update").ToString();
-            }
-
-            set
-            {
-                regKeyData.SetValue("Update URL", value);
+                return regKeyData.GetValue("Update URL", "").ToString();
             }
         }
 

@@ -1,7 +1,7 @@
 /*
  * The plainest browser: an address box above a WebBrowser. Enter in the box opens the address
- * typed there, and the box then follows the page the browser shows. Exit closes the form. Where
- * the WebBrowser has no engine (Mono), the page just stays blank.
+ * typed there. Exit closes the form. Where the WebBrowser has no engine (Mono), the page just
+ * stays blank.
  */
 using System;
 using System.Windows.Forms;
@@ -58,7 +58,6 @@ namespace DL5m
             this.webBrowserIE.Dock = System.Windows.Forms.DockStyle.Fill;
             this.webBrowserIE.Name = "webBrowserIE";
             this.webBrowserIE.TabIndex = 1;
-            this.webBrowserIE.Navigated += new System.Windows.Forms.WebBrowserNavigatedEventHandler(this.webBrowserIE_Navigated);
             // 
             // FormIE
             // 
@@ -92,11 +91,6 @@ namespace DL5m
                 inputPanelIE.Enabled = false;
                 webBrowserIE.Navigate(textBoxAddress.Text.Trim());
             }
-        }
-
-        private void webBrowserIE_Navigated(object sender, WebBrowserNavigatedEventArgs e)
-        {
-            textBoxAddress.Text = e.Url.ToString();
         }
 
         private void menuItemExit_Click(object sender, EventArgs e)

@@ -13,7 +13,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
-using Microsoft.WindowsCE.Forms;
 
 namespace DL5m
 {
@@ -22,7 +21,6 @@ namespace DL5m
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.MainMenu mainMenu1;
         private System.Windows.Forms.MenuItem menuItemCancel;
-        private Microsoft.WindowsCE.Forms.InputPanel inputPanelUpdateSoftware;
         private System.Windows.Forms.ProgressBar progressBarDownload;
         private System.Windows.Forms.Label labelStatus;
         private System.Windows.Forms.Timer timerUpdate;
@@ -49,7 +47,6 @@ namespace DL5m
             this.components = new System.ComponentModel.Container();
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.menuItemCancel = new System.Windows.Forms.MenuItem();
-            this.inputPanelUpdateSoftware = new Microsoft.WindowsCE.Forms.InputPanel(this.components);
             this.progressBarDownload = new System.Windows.Forms.ProgressBar();
             this.labelStatus = new System.Windows.Forms.Label();
             this.timerUpdate = new System.Windows.Forms.Timer();
@@ -236,7 +233,6 @@ namespace DL5m
 
         private void ExitForm()
         {
-            inputPanelUpdateSoftware.Enabled = false;
             this.Close();
         }
 
