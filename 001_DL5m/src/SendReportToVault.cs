@@ -1,12 +1,10 @@
 /*
- * Posts one joint report to the DataLogger Vault web service as multipart/form-data: the values
- * given to SetValue as plain fields, then the attached file, written in blocks of BlockSize bytes.
- * Submit runs on the UI thread, so it lets the form's timers and menu run between blocks
- * (NumBlocksSent feeds the progress bar) and stops there once bCancel is set. Submit returns the
- * service's response, or null when the send failed or was cancelled.
+ * Posts one joint report to the DataLogger Vault web service as multipart/form-data: the SetValue
+ * fields, then the attached file in blocks of BlockSize bytes. Between blocks Submit (on the UI
+ * thread) lets the form's timers and menu run (NumBlocksSent feeds the progress bar) and stops once
+ * bCancel is set. Submit returns the service's response, or null when the send failed or was cancelled.
  */
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -21,9 +19,10 @@ namespace DL5m
         public static bool bCancel = false;
 
         private string strURL;
-        private string strFileField = "";
-        private string strFileFullPath = "";
-        private List<KeyValuePair<string, string>> listValues = new List<KeyValuePair<string, string>>();
+        private string strBoundary = "----DL5mBoundary" + DateTime.Now.Ticks.ToString("x");
+        private StringBuilder sbHead = new StringBuilder();
+        private string strFileField;
+        private string strFileFullPath;
 
         public SendReportToVault(string url)
         {
@@ -38,21 +37,15 @@ namespace DL5m
 
         public void SetValue(string name, string value)
         {
-            listValues.Add(new KeyValuePair<string, string>(name, value));
+            sbHead.Append("--" + strBoundary + "\r\nContent-Disposition: form-data; name=\"" + name + "\"\r\n\r\n" + value + "\r\n");
         }
 
         public HttpWebResponse Submit()
         {
             NumBlocksSent = 0;
-            string strBoundary = "----DL5mBoundary" + DateTime.Now.Ticks.ToString("x");
-            StringBuilder sb = new StringBuilder();
-            foreach (KeyValuePair<string, string> field in listValues)
-            {
-                sb.Append("--" + strBoundary + "\r\nContent-Disposition: form-data; name=\"" + field.Key + "\"\r\n\r\n" + field.Value + "\r\n");
-            }
-            sb.Append("--" + strBoundary + "\r\nContent-Disposition: form-data; name=\"" + strFileField + "\"; filename=\"" + Path.GetFileName(strFileFullPath)
+            sbHead.Append("--" + strBoundary + "\r\nContent-Disposition: form-data; name=\"" + strFileField + "\"; filename=\"" + Path.GetFileName(strFileFullPath)
                 + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
-            byte[] head = Encoding.UTF8.GetBytes(sb.ToString());
+            byte[] head = Encoding.UTF8.GetBytes(sbHead.ToString());
             byte[] tail = Encoding.UTF8.GetBytes("\r\n--" + strBoundary + "--\r\n");
             try
             {
@@ -63,7 +56,6 @@ namespace DL5m
                     request.ContentType = "multipart/form-data; boundary=" + strBoundary;
                     request.ContentLength = head.Length + fs.Length + tail.Length;
                     request.AllowWriteStreamBuffering = false;   // blocks go out as they are written
-                    request.Timeout = 50000;
                     using (Stream rs = request.GetRequestStream())
                     {
                         rs.Write(head, 0, head.Length);

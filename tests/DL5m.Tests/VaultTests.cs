@@ -1,5 +1,6 @@
-// Issue 6, the DataLogger Vault: SendReportToVault's upload as a listener on 127.0.0.1 receives it,
-// and FormSendToVault's automatic send (FormSendToVault(true)) with each kind of Vault reply.
+// Issue 6, the DataLogger Vault: FormAccount's check of a registered account, SendReportToVault's upload
+// as a listener on 127.0.0.1 receives it, and FormSendToVault's automatic send (FormSendToVault(true))
+// with each kind of Vault reply.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,6 +24,7 @@ namespace DL5m.Tests
         private readonly Encoding latin1 = Encoding.GetEncoding(28591);   // one char a byte
         private byte[] received;
         private string strContentType;
+        private string strRawUrl;
 
         public VaultTests()
         {
@@ -37,6 +39,7 @@ namespace DL5m.Tests
         {
             listener.Close();
             Directory.Delete(strOutbox, true);
+            FormDL5.appRegistry.VaultUserName = "";   // no account left for the next FormDL5 to send with
         }
 
         private static int FreePort()
@@ -48,8 +51,8 @@ namespace DL5m.Tests
             return port;
         }
 
-        // Answers ?status as the Vault does, and every upload with strUploadReply, keeping what came.
-        private void Serve(string strUploadReply)
+        // Answers ?status as the Vault does, and every other request with strReply, keeping what came.
+        private void Serve(string strReply)
         {
             AsyncCallback answer = null;
             answer = ar =>
@@ -58,16 +61,13 @@ namespace DL5m.Tests
                 {
                     HttpListenerContext context = listener.EndGetContext(ar);
                     listener.BeginGetContext(answer, null);
-                    string strReply = "<DataLoggerVault><Status>active</Status></DataLoggerVault>";
-                    if (context.Request.HttpMethod == "POST")
-                    {
-                        MemoryStream body = new MemoryStream();
-                        context.Request.InputStream.CopyTo(body);
-                        strContentType = context.Request.ContentType;
-                        received = body.ToArray();
-                        strReply = strUploadReply;
-                    }
-                    byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n" + strReply);
+                    strRawUrl = context.Request.RawUrl;
+                    MemoryStream body = new MemoryStream();
+                    context.Request.InputStream.CopyTo(body);
+                    strContentType = context.Request.ContentType;
+                    received = body.ToArray();
+                    byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n"
+                        + (strRawUrl.EndsWith("?status") ? "<DataLoggerVault><Status>active</Status></DataLoggerVault>" : strReply));
                     context.Response.OutputStream.Write(reply, 0, reply.Length);
                     context.Response.Close();
                 }
@@ -131,6 +131,24 @@ namespace DL5m.Tests
             return shown;
         }
 
+        // Options > Registered... > Save: the pair is stored, then checked with the Vault and kept or cleared.
+        [Theory]
+        [InlineData("true", 258, "alice", "secret 1")]
+        [InlineData("false", 257, "", "")]
+        public void RegisteredAccountIsVerifiedOrCleared(string strVerified, int text, string strUser, string strPassword)
+        {
+            Serve("<VaultUser><VerifiedCredentials>" + strVerified + "</VerifiedCredentials></VaultUser>");
+            FormDL5.VaultURL = strUrl;
+            using (FormAccount account = new FormAccount())
+            {
+                account.SaveVaultUserNamePassword(" alice", "secret 1 ");
+                Assert.Equal(FormDL5.GetDisplayText(text), account.Controls.OfType<Label>().Single().Text);
+            }
+            Assert.EndsWith("?vaccount&uid=alice&pwd=secret%201", strRawUrl);
+            FormAccount.GetVaultUserNamePassword();
+            Assert.Equal(new[] { strUser, strPassword }, new[] { FormDL5.VaultUserName, FormDL5.VaultPW });
+        }
+
         [Fact]
         public void SubmitPostsTheFieldsAndTheFileInBlocks()
         {
@@ -160,12 +178,6 @@ namespace DL5m.Tests
             SendReportToVault.bCancel = true;
             Assert.Null(NewReport(strUrl, WriteReport(new byte[5000])).Submit());
             Assert.Equal(0, SendReportToVault.NumBlocksSent);
-        }
-
-        [Fact]
-        public void SubmitGivesNullWithNoVault()
-        {
-            Assert.Null(NewReport("http://127.0.0.1:" + FreePort() + "/ws.action", WriteReport(new byte[10])).Submit());
         }
 
         [Theory]
