@@ -151,7 +151,7 @@ namespace DL5m
             Application.DoEvents();
 
             listMain.Clear();
-            foreach (String item in Directory.GetFiles(FormDL5.strDefaultFolder, "*.dl5"))
+            foreach (String item in Directory.GetFiles(FormDL5.strDefaultFolder, "*." + FormDL5.strReportFileExt))
             {
                 listMain.Add(Path.GetFileName(item).Substring(4));//remove "DL5 "
             }
@@ -159,7 +159,7 @@ namespace DL5m
             listMain = listMain.OrderByDescending(x => x).ToList();
 
             listSent.Clear();
-            foreach (String item in Directory.GetFiles(FormDL5.strDataLoggerVaultSent, "*.dl5"))
+            foreach (String item in Directory.GetFiles(FormDL5.strDataLoggerVaultSent, "*." + FormDL5.strReportFileExt))
             {
                 listSent.Add(Path.GetFileName(item).Substring(4));//remove "DL5 "
             }
