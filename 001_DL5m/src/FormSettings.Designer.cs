@@ -230,6 +230,7 @@ namespace DL5m
             this.pictureBoxSIM.Name = "pictureBoxSIM";
             this.pictureBoxSIM.Size = new System.Drawing.Size(40, 40);
             this.pictureBoxSIM.Click += new System.EventHandler(this.pictureBoxSIM_Click);
+            this.pictureBoxSIM.DoubleClick += new System.EventHandler(this.pictureBoxSIM_Click); // the desktop turns a quick second tap into DoubleClick
             // 
             // pictureBoxWiFi
             // 
@@ -238,6 +239,7 @@ namespace DL5m
             this.pictureBoxWiFi.Name = "pictureBoxWiFi";
             this.pictureBoxWiFi.Size = new System.Drawing.Size(40, 40);
             this.pictureBoxWiFi.Click += new System.EventHandler(this.pictureBoxWiFi_Click);
+            this.pictureBoxWiFi.DoubleClick += new System.EventHandler(this.pictureBoxWiFi_Click);
             // 
             // checkBoxPhone
             // 
