@@ -937,17 +937,14 @@ namespace DL5m
                     {
                         TurnOnGPS();
                         ++Step;
-                        if (Step == 6)
+                        if ((Step == 6) && (!File.Exists(GetPhotoFullPathName(1))))
                         {
-                            if (!File.Exists(GetPhotoFullPathName(1)))
-                            {
-                                ++Step; // skip if there's no file
-                            }
-                            if (appRegistry.MachineModel == FormMachine.strSidewinderMech)
-                            {
-                                ++Step;     // skip GetDrag for Sidewinder Mech
-                                strDragPressure = "0";
-                            }
+                            ++Step; // skip if there's no file
+                        }
+                        if ((Step == 7) && (appRegistry.MachineModel == FormMachine.strSidewinderMech))
+                        {
+                            ++Step;     // skip GetDrag for Sidewinder Mech
+                            strDragPressure = "0";
                         }
                         if (Step == 3)
                         {
@@ -1572,14 +1569,14 @@ namespace DL5m
 
         public static string GetTempPhotoFolder()
         {
-            string strPicFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\McElroy";    // this API returns a path without a final "\"
+            string strPicFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "McElroy");    // this API returns a path without a final "\"
             Directory.CreateDirectory(strPicFolder);
             return strPicFolder;
         }
 
         public static string GetPhotoFullPathName(int PhotoNum)
         {
-            return GetTempPhotoFolder() + @"\" + GetPhotoFileName(PhotoNum);
+            return Path.Combine(GetTempPhotoFolder(), GetPhotoFileName(PhotoNum));
         }
 
         public static void RemoveImageFiles()

@@ -117,7 +117,7 @@ namespace DL5m
 			this.labelStopWatch.Font = new System.Drawing.Font("Tahoma", 18F, System.Drawing.FontStyle.Bold);
 			this.labelStopWatch.Location = new System.Drawing.Point(-1, 240);
 			this.labelStopWatch.Name = "labelStopWatch";
-			this.labelStopWatch.Size = new System.Drawing.Size(119, 27);
+			this.labelStopWatch.Size = new System.Drawing.Size(125, 29);    // Mono draws no line taller than its Label; its stand-in for Tahoma is wider
 			this.labelStopWatch.Text = "00:00:00";
 			// 
 			// labelPressureUnit

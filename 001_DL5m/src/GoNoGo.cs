@@ -69,7 +69,7 @@ namespace DL5m
         }
       }
 
-      return "";
+      return StatusString(Status);
     }
 
     private static string StatusString(int StatusCode)

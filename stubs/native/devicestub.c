@@ -28,7 +28,7 @@ typedef void *HANDLE;
 #define NSLOTS 4096 /* power of two */
 /* Win32 error codes, left in errno, which Mono reports as the last error */
 enum { E_NOTFOUND = 2, E_HANDLE = 6, E_MEMORY = 8, E_PARAM = 87, E_BUFFER = 122, E_EXISTS = 183, E_TIMEOUT = 1460 };
-enum { T_EVENT = 1, T_QUEUE, T_NOTIFY };
+enum { T_EVENT = 1, T_QUEUE, T_NOTIFY, T_DEVICE };
 
 struct msg { struct msg *next; DWORD len, flags; unsigned char data[]; };
 struct obj {
@@ -350,18 +350,32 @@ BOOL QueryPerformanceCounter(int64_t *c)
 void SystemIdleTimerReset(void) {} /* nothing suspends this machine */
 
 /* ---- coredll / aygshell: windows and devices of the hand-held that this machine lacks ---- */
+/* The power-button driver PWB1: (PowerButtonOverride): opening it makes the driver's system-wide button
+   events, which it keeps, and its override on/off ioctls succeed; the button is never pressed here.
+   There is no BKL1: (backlight) driver. */
 HANDLE CreateFileW(const char *name, DWORD access, DWORD share, DWORD sa, DWORD disp, DWORD attrs, DWORD tmpl)
 {
-    (void)name; (void)access; (void)share; (void)sa; (void)disp; (void)attrs; (void)tmpl;
-    errno = E_NOTFOUND; /* no PWB1: or BKL1: driver here */
-    return (HANDLE)(intptr_t)-1;
+    static const char *events[] = { "AWC_POWER_BUTTON_DOWN_EVENT", "AWC_POWER_BUTTON_UP_EVENT" };
+    (void)access; (void)share; (void)sa; (void)disp; (void)attrs; (void)tmpl;
+    if (!name || strcmp(name, "PWB1:")) { errno = E_NOTFOUND; return (HANDLE)(intptr_t)-1; }
+    lock();
+    struct obj *o;
+    for (unsigned i = 0; i < 2; i++)
+        if (!named(events[i], T_EVENT) && (o = newobj(T_EVENT, events[i]))) put(o, 0);
+    o = newobj(T_DEVICE, name);
+    HANDLE h = o ? put(o, 0) : NULL;
+    unlock();
+    return h ? h : (HANDLE)(intptr_t)-1;
 }
 BOOL DeviceIoControl(HANDLE h, DWORD code, void *in, DWORD nin, void *out, DWORD nout, DWORD *ret, void *ov)
 {
-    (void)h; (void)code; (void)in; (void)nin; (void)out; (void)nout; (void)ov;
+    (void)in; (void)nin; (void)out; (void)nout; (void)ov;
     if (ret) *ret = 0;
-    errno = E_HANDLE;
-    return 0;
+    lock();
+    struct slot *s = get(h, T_DEVICE);
+    unlock();
+    if (s && code != 0x000B3E80 && code != 0x000B3E81) { errno = E_PARAM; return 0; } /* IOCTL_PWRB_OVERRIDE_ON/OFF */
+    return s != NULL;
 }
 HANDLE FindWindow(const char *cls, const char *title) { (void)cls; (void)title; return NULL; }
 BOOL EnableWindow(HANDLE w, BOOL enable) { (void)w; (void)enable; return 0; }

@@ -40,6 +40,7 @@ namespace DL5m.Tests
             typeof(FormDL5).GetMethod("CleanUpAndThenExitApp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
             Assert.True(powerThread.Join(5000));
             Assert.True(form.IsDisposed);
+            FormDL5.bHasGPS = false;    // set from the hand-held by FormDL5(); the other tests' forms have no GPS
         }
     }
 }
