@@ -239,32 +239,6 @@ BOOL ReadMsgQueue(HANDLE h, void *buf, DWORD size, DWORD *nread, DWORD ms, DWORD
     unlock();
     return ok;
 }
-BOOL WriteMsgQueue(HANDLE h, const void *buf, DWORD len, DWORD ms, DWORD flags)
-{
-    struct timespec ts, *dl = deadline(ms, &ts);
-    int late = ms == 0, ok = 0;
-    lock();
-    for (;;) {
-        struct slot *s = get(h, T_QUEUE);
-        if (!s || s->rd) { errno = E_HANDLE; break; }
-        struct obj *o = s->o;
-        if (len > o->msgsize || (len && !buf)) { errno = E_PARAM; break; }
-        if (ready(s, 0)) {
-            struct msg *m = malloc(sizeof *m + len);
-            if (!m) { errno = E_MEMORY; break; }
-            m->next = NULL; m->len = len; m->flags = flags;
-            if (len) memcpy(m->data, buf, len);
-            if (o->tail) o->tail->next = m; else o->head = m;
-            o->tail = m; o->count++; ok = 1;
-            changed();
-            break;
-        }
-        if (late) { errno = E_TIMEOUT; break; }
-        late = !sleep_until(dl);
-    }
-    unlock();
-    return ok;
-}
 BOOL CloseMsgQueue(HANDLE h) { return close_handle(h, T_QUEUE); }
 
 /* no power event ever happens on this machine: the request is kept and nothing is sent */
