@@ -2462,22 +2462,22 @@ namespace DL5m
                 cardinalDirection = "W";
             }
 
-            // Store the absolute number.
-            decimalDegrees = Math.Abs(decimalDegrees);
+            // Store the absolute number, rounded to tenths of a second.
+            decimalDegrees = Math.Round(Math.Abs(decimalDegrees) * 36000d);
 
             // Calculate the actual degrees as an integer.
-            uint deg = (uint)decimalDegrees;
+            uint deg = (uint)(decimalDegrees / 36000d);
 
-            // Get the remainder by subtracting the integer degrees from the 
+            // Get the remainder, in tenths of a second, by subtracting the integer degrees from the 
             // original degrees.
-            double remainder = Math.Abs(decimalDegrees) - Math.Abs((double)deg);
+            double remainder = decimalDegrees - deg * 36000d;
 
-            // Multiply the remainder by 60 to get minutes.
-            double minutes1 = remainder * 60d;
+            // Divide the remainder by 600 to get minutes.
+            double minutes1 = remainder / 600d;
             uint min = (uint)minutes1;
 
-            // Multiply the Remainder by 60 to get seconds.
-            double seconds1 = (minutes1 - Convert.ToDouble(min)) * 60d;
+            // The rest, in tenths, gives the seconds.
+            double seconds1 = (remainder - min * 600d) / 10d;
 
             minutes = Convert.ToString(min);
             seconds = seconds1;

@@ -61,7 +61,8 @@ namespace DL5m
             }
 
             comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;
-            comboBoxMaterial.SelectedItem = FormDL5.appRegistry.PipeMaterial;
+            if (comboBoxMaterial.Items.Contains(FormDL5.appRegistry.PipeMaterial))
+                comboBoxMaterial.SelectedItem = FormDL5.appRegistry.PipeMaterial;
 
             textBoxUnlistedMaterial.Text  = FormDL5.appRegistry.UnlistedMaterial;
             textBoxMainSize.Text = FormDL5.appRegistry.FittingMainSize;
@@ -339,6 +340,7 @@ namespace DL5m
             this.textBoxUnlistedMaterial.Name = "textBoxUnlistedMaterial";
             this.textBoxUnlistedMaterial.Size = new System.Drawing.Size(217, 21);
             this.textBoxUnlistedMaterial.TabIndex = 27;
+            this.textBoxUnlistedMaterial.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxUnlistedMaterial_KeyPress);
             // 
             // labelType
             // 
@@ -438,6 +440,7 @@ namespace DL5m
             // 
             // comboBoxMaterial
             // 
+            this.comboBoxMaterial.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxMaterial.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxMaterial.Location = new System.Drawing.Point(113, 2);
             this.comboBoxMaterial.Name = "comboBoxMaterial";
@@ -447,6 +450,7 @@ namespace DL5m
             // 
             // comboBoxFittingType
             // 
+            this.comboBoxFittingType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxFittingType.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxFittingType.Location = new System.Drawing.Point(50, 50);
             this.comboBoxFittingType.Name = "comboBoxFittingType";
@@ -455,6 +459,7 @@ namespace DL5m
             // 
             // comboBoxMainSizeUnit
             // 
+            this.comboBoxMainSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxMainSizeUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxMainSizeUnit.Items.Add("\" IPS");
             this.comboBoxMainSizeUnit.Items.Add("\" DIPS");
@@ -467,6 +472,7 @@ namespace DL5m
             // 
             // comboBoxOutletSizeUnit
             // 
+            this.comboBoxOutletSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxOutletSizeUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxOutletSizeUnit.Items.Add("\" IPS");
             this.comboBoxOutletSizeUnit.Items.Add("\" DIPS");
@@ -479,6 +485,7 @@ namespace DL5m
             // 
             // comboBoxBaseType
             // 
+            this.comboBoxBaseType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxBaseType.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxBaseType.Location = new System.Drawing.Point(101, 110);
             this.comboBoxBaseType.Name = "comboBoxBaseType";

@@ -39,7 +39,8 @@ namespace DL5m
                 this.comboBoxMaterial.SelectedIndex = 0;
             }
             this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.FuseToMaterialInx;
-            this.comboBoxMaterial.SelectedItem = FormDL5.appRegistry.FuseToPipeMaterial;
+            if (this.comboBoxMaterial.Items.Contains(FormDL5.appRegistry.FuseToPipeMaterial))
+                this.comboBoxMaterial.SelectedItem = FormDL5.appRegistry.FuseToPipeMaterial;
             this.textBoxUnlistedMaterial.Text = FormDL5.appRegistry.FuseToUnlistedMaterial;
 
             this.panelFuseToCover.Size = new Size(480, this.ClientSize.Height - this.panelFuseToCover.Top);
@@ -601,6 +602,7 @@ namespace DL5m
             // 
             // comboBoxFuseToSelection
             // 
+            this.comboBoxFuseToSelection.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxFuseToSelection.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxFuseToSelection.Location = new System.Drawing.Point(220, 8);
             this.comboBoxFuseToSelection.Name = "comboBoxFuseToSelection";
@@ -621,6 +623,7 @@ namespace DL5m
             // 
             // comboBoxWTUnit
             // 
+            this.comboBoxWTUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxWTUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxWTUnit.Items.Add("DR");
             this.comboBoxWTUnit.Items.Add("\" WT");
@@ -651,6 +654,7 @@ namespace DL5m
             // 
             // comboBoxMaterial
             // 
+            this.comboBoxMaterial.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxMaterial.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxMaterial.Location = new System.Drawing.Point(214, 63);
             this.comboBoxMaterial.Name = "comboBoxMaterial";
@@ -679,6 +683,7 @@ namespace DL5m
             // 
             // comboBoxSizeUnit
             // 
+            this.comboBoxSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBoxSizeUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.comboBoxSizeUnit.Items.Add("\" IPS");
             this.comboBoxSizeUnit.Items.Add("\" DIPS");

@@ -749,6 +749,7 @@ namespace DL5m
 			// 
 			// comboBoxMachineModel
 			// 
+			this.comboBoxMachineModel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxMachineModel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxMachineModel.Location = new System.Drawing.Point(67, 42);
 			this.comboBoxMachineModel.Name = "comboBoxMachineModel";
@@ -758,6 +759,7 @@ namespace DL5m
 			// 
 			// comboBoxPistonAreaUnit
 			// 
+			this.comboBoxPistonAreaUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxPistonAreaUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxPistonAreaUnit.Items.Add("in²");
 			this.comboBoxPistonAreaUnit.Items.Add("cm²");
@@ -768,6 +770,7 @@ namespace DL5m
 			// 
 			// comboBoxFusionType
 			// 
+			this.comboBoxFusionType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxFusionType.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxFusionType.Location = new System.Drawing.Point(99, 117);
 			this.comboBoxFusionType.Name = "comboBoxFusionType";
@@ -778,6 +781,7 @@ namespace DL5m
 			// 
 			// comboBoxSpecification
 			// 
+			this.comboBoxSpecification.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxSpecification.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxSpecification.Location = new System.Drawing.Point(3, 162);
 			this.comboBoxSpecification.Name = "comboBoxSpecification";

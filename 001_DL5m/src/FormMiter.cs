@@ -314,6 +314,7 @@ namespace DL5m
             this.textBoxPipeArea.Size = new Size(0x40, 0x15);
             this.textBoxPipeArea.TabIndex = 1;
             this.textBoxPipeArea.KeyPress += new KeyPressEventHandler(this.textBoxPipeArea_KeyPress);
+            this.comboBoxPipeAreaUnit.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxPipeAreaUnit.Font = new Font("Tahoma", 9f, FontStyle.Bold);
             this.comboBoxPipeAreaUnit.Items.Add("in²");
             this.comboBoxPipeAreaUnit.Items.Add("mm²");

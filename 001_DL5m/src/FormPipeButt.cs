@@ -87,7 +87,8 @@ namespace DL5m
 				this.comboBoxMaterial.SelectedIndex = 0;
 			}
 			this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;
-			this.comboBoxMaterial.SelectedItem = FormDL5.appRegistry.PipeMaterial;
+			if (this.comboBoxMaterial.Items.Contains(FormDL5.appRegistry.PipeMaterial))
+				this.comboBoxMaterial.SelectedItem = FormDL5.appRegistry.PipeMaterial;
 			this.textBoxUnlistedMaterial.Text = FormDL5.appRegistry.UnlistedMaterial;
 			textBoxBead.Text = FormDL5.appRegistry.BeadIFpressure;
 			textBoxSoak.Text = FormDL5.appRegistry.SoakIFpressure;
@@ -158,6 +159,7 @@ namespace DL5m
 			this.panelIpressures.SuspendLayout();
 			this.panelBarcode.SuspendLayout();
 			this.SuspendLayout();
+			this.inputPanelPipeButt.EnabledChanged += new System.EventHandler(this.inputPanelPipeButt_EnabledChanged);
 			// 
 			// mainMenu1
 			// 
@@ -182,6 +184,7 @@ namespace DL5m
 			this.textBoxMaxSpecMinSpecHeaterTemp.Name = "textBoxMaxSpecMinSpecHeaterTemp";
 			this.textBoxMaxSpecMinSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
 			this.textBoxMaxSpecMinSpecHeaterTemp.TabIndex = 30;
+			this.textBoxMaxSpecMinSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMaxSpecMinSpecHeaterTemp_KeyPress);
 			// 
 			// labelDash
 			// 
@@ -201,6 +204,7 @@ namespace DL5m
 			this.textBoxCool.Name = "textBoxCool";
 			this.textBoxCool.Size = new System.Drawing.Size(47, 21);
 			this.textBoxCool.TabIndex = 8;
+			this.textBoxCool.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxCool_KeyPress);
 			// 
 			// textBoxFuse
 			// 
@@ -210,6 +214,7 @@ namespace DL5m
 			this.textBoxFuse.Name = "textBoxFuse";
 			this.textBoxFuse.Size = new System.Drawing.Size(47, 21);
 			this.textBoxFuse.TabIndex = 7;
+			this.textBoxFuse.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxFuse_KeyPress);
 			// 
 			// buttonMiter
 			// 
@@ -240,6 +245,7 @@ namespace DL5m
 			this.linkLabelMaterial.TabIndex = 43;
 			this.linkLabelMaterial.Text = "Material:";
 			this.linkLabelMaterial.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			this.linkLabelMaterial.Click += new System.EventHandler(this.linkLabelMaterial_Click);
 			// 
 			// linkLabelTypeAndSpec
 			// 
@@ -279,6 +285,7 @@ namespace DL5m
 			this.textBoxSoak.Name = "textBoxSoak";
 			this.textBoxSoak.Size = new System.Drawing.Size(47, 21);
 			this.textBoxSoak.TabIndex = 6;
+			this.textBoxSoak.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxSoak_KeyPress);
 			// 
 			// textBoxBead
 			// 
@@ -288,6 +295,7 @@ namespace DL5m
 			this.textBoxBead.Name = "textBoxBead";
 			this.textBoxBead.Size = new System.Drawing.Size(47, 21);
 			this.textBoxBead.TabIndex = 5;
+			this.textBoxBead.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxBead_KeyPress);
 			// 
 			// labelCool
 			// 
@@ -350,9 +358,11 @@ namespace DL5m
 			this.textBoxMinSpecHeaterTemp.Name = "textBoxMinSpecHeaterTemp";
 			this.textBoxMinSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
 			this.textBoxMinSpecHeaterTemp.TabIndex = 13;
+			this.textBoxMinSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMinSpecHeaterTemp_KeyPress);
 			// 
 			// comboBoxWTUnit
 			// 
+			this.comboBoxWTUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxWTUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxWTUnit.Items.Add("DR");
 			this.comboBoxWTUnit.Items.Add("\" WT");
@@ -379,9 +389,11 @@ namespace DL5m
 			this.textBoxUnlistedMaterial.Name = "textBoxUnlistedMaterial";
 			this.textBoxUnlistedMaterial.Size = new System.Drawing.Size(212, 21);
 			this.textBoxUnlistedMaterial.TabIndex = 37;
+			this.textBoxUnlistedMaterial.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxUnlistedMaterial_KeyPress);
 			// 
 			// comboBoxMaterial
 			// 
+			this.comboBoxMaterial.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxMaterial.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxMaterial.Location = new System.Drawing.Point(105, 4);
 			this.comboBoxMaterial.Name = "comboBoxMaterial";
@@ -397,6 +409,7 @@ namespace DL5m
 			this.textBoxWT.Name = "textBoxWT";
 			this.textBoxWT.Size = new System.Drawing.Size(50, 21);
 			this.textBoxWT.TabIndex = 40;
+			this.textBoxWT.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxWT_KeyPress);
 			// 
 			// labelWT
 			// 
@@ -409,6 +422,7 @@ namespace DL5m
 			// 
 			// comboBoxSizeUnit
 			// 
+			this.comboBoxSizeUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBoxSizeUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.comboBoxSizeUnit.Items.Add("\" IPS");
 			this.comboBoxSizeUnit.Items.Add("\" DIPS");
@@ -428,6 +442,7 @@ namespace DL5m
 			this.textBoxSize.Name = "textBoxSize";
 			this.textBoxSize.Size = new System.Drawing.Size(65, 21);
 			this.textBoxSize.TabIndex = 38;
+			this.textBoxSize.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxSize_KeyPress);
 			// 
 			// labelForFirstWyeJoint
 			// 

@@ -1,11 +1,14 @@
 // Issue 4, the setup wizard: a joint logged through FormDL5's own steps after the licence check
 // (FormPrepare's parameters, InitBeforeLogging, LogDataToFile every 200 ms, StopLoggingToFile) is saved
 // under the name ReportFile gives it, with GoNoGo's code, and reads back with the wizard's values;
-// FusionCalc's recommended gauge pressure in each unit; Barcode.ParseBarcode.
+// FusionCalc's recommended gauge pressure in each unit; Barcode.ParseBarcode; the Pipe step's material and
+// barcode; a GPS fix in degrees, minutes and seconds.
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using DL5m;
+using Microsoft.WindowsMobile.Samples.Location;
 using Xunit;
 
 namespace DL5m.Tests
@@ -100,6 +103,62 @@ namespace DL5m.Tests
             string strName = LogJoint(Joint(soakSeconds, fuseSeconds));
             Assert.Equal(strStatus, GoNoGo.strStatus);
             Assert.Contains(strCode + "Joint 3 ", strName);
+        }
+
+        // The report's GPS lines (and GPS Status) round the seconds before splitting off the minutes
+        [Fact]
+        public void GpsFixSecondsCarryIntoTheMinutes()
+        {
+            form = new FormDL5();
+            FormDL5.strGPSdeviceName = "";   // as TurnOnGPS leaves it
+            GpsPosition fix = new GpsPosition { LatitudeValid = true, Latitude = -33.9, LongitudeValid = true, Longitude = 151.2 };
+            typeof(FormDL5).GetMethod("gps_LocationChanged", Any).Invoke(form, new object[] { null, new LocationChangedEventArgs(fix) });
+            Assert.Equal(new[] { "33°54'0.0\"S", "151°12'0.0\"E" }, new[] { FormDL5.strLatDMS, FormDL5.strLongDMS });
+        }
+
+        static T Field<T>(object dlg, string strName)
+        {
+            return (T)dlg.GetType().GetField(strName, Any).GetValue(dlg);
+        }
+
+        // The wizard's Pipe step, loaded, with the material that the hand-held has stored
+        FormPipeButt LoadPipeStep(string strStoredMaterial)
+        {
+            EnterJoint();
+            FormDL5.appRegistry.PipeMaterial = strStoredMaterial;
+            FormDL5.appRegistry.MaterialInx = 0;
+            FormPipeButt pipe = new FormPipeButt();
+            typeof(Form).GetMethod("OnLoad", Any).Invoke(pipe, new object[] { EventArgs.Empty });
+            return pipe;
+        }
+
+        [Fact]
+        public void FreshHandheldsPipeStepKeepsTheMaterialShown()
+        {
+            using (FormPipeButt pipe = LoadPipeStep(""))
+            {
+                Field<MenuItem>(pipe, "menuItemNext").PerformClick();
+                Assert.Equal("EXEL", FormDL5.appRegistry.PipeMaterial);
+                Assert.StartsWith("EXEL\r\n", FormDL5.appRegistry.strPipeDataForReport);
+            }
+        }
+
+        [Fact]
+        public void SizeTypedAfterABarcodeDropsTheScannedPipe()
+        {
+            using (FormPipeButt pipe = LoadPipeStep("PE4710"))
+            {
+                Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked = true;
+                Field<TextBox>(pipe, "textBoxBarcodeText").Text = "PE00013XyH1100J0\r\n";   // the scanner types the code and Enter
+                TextBox size = Field<TextBox>(pipe, "textBoxSize");
+                KeyPressEventArgs letter = new KeyPressEventArgs('x');
+                typeof(Control).GetMethod("OnKeyPress", Any).Invoke(size, new object[] { letter });
+                Assert.True(letter.Handled);
+                size.Text = "6";
+                Field<MenuItem>(pipe, "menuItemNext").PerformClick();
+                Assert.False(Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked);
+                Assert.Equal("PE4710\r\n" + FormDL5.strIndentSpacing + "6 \" IPS DR 11", FormDL5.appRegistry.strPipeDataForReport);
+            }
         }
 
         [Fact]
