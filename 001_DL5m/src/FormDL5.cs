@@ -2468,7 +2468,7 @@ namespace DL5m
             // Calculate the actual degrees as an integer.
             uint deg = (uint)(decimalDegrees / 36000d);
 
-            // Get the remainder, in tenths of a second, by subtracting the integer degrees from the 
+            // Get the remainder, in tenths of a second, by subtracting the integer degrees from the
             // original degrees.
             double remainder = decimalDegrees - deg * 36000d;
 

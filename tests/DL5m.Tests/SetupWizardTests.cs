@@ -116,11 +116,6 @@ namespace DL5m.Tests
             Assert.Equal(new[] { "33°54'0.0\"S", "151°12'0.0\"E" }, new[] { FormDL5.strLatDMS, FormDL5.strLongDMS });
         }
 
-        static T Field<T>(object dlg, string strName)
-        {
-            return (T)dlg.GetType().GetField(strName, Any).GetValue(dlg);
-        }
-
         // The wizard's Pipe step, loaded, with the material that the hand-held has stored
         FormPipeButt LoadPipeStep(string strStoredMaterial)
         {
@@ -137,7 +132,7 @@ namespace DL5m.Tests
         {
             using (FormPipeButt pipe = LoadPipeStep(""))
             {
-                Field<MenuItem>(pipe, "menuItemNext").PerformClick();
+                StartupTests.Field<MenuItem>(pipe, "menuItemNext").PerformClick();
                 Assert.Equal("EXEL", FormDL5.appRegistry.PipeMaterial);
                 Assert.StartsWith("EXEL\r\n", FormDL5.appRegistry.strPipeDataForReport);
             }
@@ -148,15 +143,15 @@ namespace DL5m.Tests
         {
             using (FormPipeButt pipe = LoadPipeStep("PE4710"))
             {
-                Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked = true;
-                Field<TextBox>(pipe, "textBoxBarcodeText").Text = "PE00013XyH1100J0\r\n";   // the scanner types the code and Enter
-                TextBox size = Field<TextBox>(pipe, "textBoxSize");
+                StartupTests.Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked = true;
+                StartupTests.Field<TextBox>(pipe, "textBoxBarcodeText").Text = "PE00013XyH1100J0\r\n";   // the scanner types the code and Enter
+                TextBox size = StartupTests.Field<TextBox>(pipe, "textBoxSize");
                 KeyPressEventArgs letter = new KeyPressEventArgs('x');
                 typeof(Control).GetMethod("OnKeyPress", Any).Invoke(size, new object[] { letter });
                 Assert.True(letter.Handled);
                 size.Text = "6";
-                Field<MenuItem>(pipe, "menuItemNext").PerformClick();
-                Assert.False(Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked);
+                StartupTests.Field<MenuItem>(pipe, "menuItemNext").PerformClick();
+                Assert.False(StartupTests.Field<CheckBox>(pipe, "checkBoxScanBarcode").Checked);
                 Assert.Equal("PE4710\r\n" + FormDL5.strIndentSpacing + "6 \" IPS DR 11", FormDL5.appRegistry.strPipeDataForReport);
             }
         }

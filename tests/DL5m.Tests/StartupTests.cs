@@ -11,7 +11,7 @@ namespace DL5m.Tests
 {
     public class StartupTests
     {
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
