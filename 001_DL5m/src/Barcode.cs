@@ -357,11 +357,17 @@ namespace DL5m
                             strDRWT = strarrData[4] + "\"";
                         else
                         {
-                            strDRwtUnit = "DR ";
-                            strDRWT = strarrData[3];
+                            strDRWT = "DR " + strarrData[3];
                         }
 
                         strOutletSize = strarrData[1] + "\"" + strCTSUnit + " " + strDRWT;
+                        if (strPipeSizeValue == "")     // the main size; an outlet is looked up after it
+                        {
+                            strPipeSizeValue = strarrData[1];
+                            strPipeSizeUnit = "\" " + strCTSUnit;
+                            strDRwtUnit = (strDRWT.StartsWith("DR")) ? "DR" : "\" WT";
+                            strDRwtValue = (strDRWT.StartsWith("DR")) ? strarrData[3] : strarrData[4];
+                        }
                         return true;
                     }
                 }
@@ -375,10 +381,14 @@ namespace DL5m
 
                     if ( strarr1[0] == strFC)
                     {
-                        strPipeSizeValue = strarr1[1];
-                        strPipeSizeUnit = "\" IPS";
-                        strDRwtUnit = "DR";
-                        strDRwtValue = strarr1[2];
+                        strOutletSize = strarr1[1] + "\" IPS DR " + strarr1[2];
+                        if (strPipeSizeValue == "")     // the main size; an outlet is looked up after it
+                        {
+                            strPipeSizeValue = strarr1[1];
+                            strPipeSizeUnit = "\" IPS";
+                            strDRwtUnit = "DR";
+                            strDRwtValue = strarr1[2];
+                        }
                         return true;
                     }
                 }
@@ -652,7 +662,7 @@ namespace DL5m
             listCTS_IPSfact.Add("6,0.75,C,-,0.062");
             listCTS_IPSfact.Add("7,0.75,C,-,0.077");
             listCTS_IPSfact.Add("8,0.75,C,-,0.090");
-            listCTS_IPSfact.Add("9,1,1,C,-,0.062");
+            listCTS_IPSfact.Add("9,1,C,-,0.062");
             listCTS_IPSfact.Add("10,1,C,-,0.090");
             listCTS_IPSfact.Add("11,1,C,-,0.099");
             listCTS_IPSfact.Add("12,1,C,-,0.101");

@@ -196,7 +196,7 @@ namespace DL5m
             //  Interpret repsonse
             if (strRtn.Length > 0)
             {
-                if (strRtn.Substring(0, 5) == "<?xml")
+                if (strRtn.StartsWith("<?xml"))
                 {
                     // XML, look for user name and verify code
                     if (strRtn.IndexOf("VaultUser") > 0 && strRtn.IndexOf("VerifiedCredentials") > 0)

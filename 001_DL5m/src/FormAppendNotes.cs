@@ -1,9 +1,9 @@
 /*
  * Lets the user add timestamped text to the notes of FormDL5.JointReport, while the existing notes
  * stay read-only above. Each text change and key press checks the remaining allowance from both
- * text boxes against MaxNumOfChars: text changes refresh the label, and key presses are blocked
- * once the allowance reaches zero. Save appends the trimmed entry to the shared report, writes it
- * to file and sets bNotesAppended. Cancel asks before discarding typed text. Load resets the flag
+ * text boxes against MaxNumOfChars: text changes refresh the label, and key presses other than a
+ * backspace are blocked once the allowance reaches zero. Save appends the trimmed entry to the
+ * shared report, writes it to file and sets bNotesAppended. Cancel asks before discarding typed text. Load resets the flag
  * and applies the localized texts, which a click on the label re-applies after switching language.
  */
 using System;
@@ -132,8 +132,9 @@ namespace DL5m
 
 		private void textBoxNotesToAppend_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Setting Handled discards the character once the remaining count is zero or less.
-			if (this.MaxNumOfChars - this.textBoxNotes.TextLength - this.textBoxNotesToAppend.TextLength <= 0)
+			// Setting Handled discards the character once the remaining count is zero or less;
+			// a backspace still goes through.
+			if (this.MaxNumOfChars - this.textBoxNotes.TextLength - this.textBoxNotesToAppend.TextLength <= 0 && e.KeyChar != (char)8)
 			{
 				e.Handled = true;
 			}

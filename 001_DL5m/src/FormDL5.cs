@@ -368,7 +368,7 @@ namespace DL5m
         private const int EVENT_SET = 3;
         [DllImport("coredll")]
         private static extern bool EventModify(IntPtr hEvent, int func);
-        [DllImport("coredll")]
+        [DllImport("coredll", EntryPoint = "CloseHandle")]
         private static extern bool CloseHanlde(IntPtr h);
         [DllImport("coredll")]
         private static extern IntPtr RequestPowerNotifications(IntPtr hMsgQ, PowerEventType Flags);
@@ -828,6 +828,7 @@ namespace DL5m
         {
             FormSettings dlgSettings = new FormSettings();
             dlgSettings.ShowDialog();
+            dlgSettings.Dispose();
             menuItemLanguage.Text = strDisplayLanguage;
             CheckAndSetLanguageMenuItem();
             CheckAndSetWiFiAndPhoneRadios();
@@ -1063,6 +1064,7 @@ namespace DL5m
             {
                 FormNextJointParam dlgNextJointParam = new FormNextJointParam();
                 dlgNextJointParam.ShowDialog();
+                dlgNextJointParam.Dispose();
                 if (StepCode == ActionCode.BACK)
                 {
                     return;     // go back to menu
@@ -1349,7 +1351,10 @@ namespace DL5m
 
                 if (CurrentPressureInPSI < 0 || FormMachine.IsManualMachine(appRegistry.MachineModel)) // check for SN2
                 {
-                    LogDataToFile(CurrentPressureInPSI);
+                    lock (JointReport)  // the serial port's thread logs too
+                    {
+                        LogDataToFile(CurrentPressureInPSI);
+                    }
                 }
                 SystemIdleTimerReset();
                 if (bGPSdataSaved)
@@ -1393,6 +1398,7 @@ namespace DL5m
             StartSerialPortProcessing();    // to get the DL4 serial number and cal date, and firmware ver#
             FormAbout dlgAbout = new FormAbout();
             dlgAbout.ShowDialog();
+            dlgAbout.Dispose();
 
             StopSerialPortProcessing();  // stop monitoring DL4 when entering dlgSettings and dlgSetup
 
@@ -1408,6 +1414,7 @@ namespace DL5m
         {
             FormTools dlgTools = new FormTools();
             dlgTools.ShowDialog();
+            dlgTools.Dispose();
 
             // check if need to update software
             if (dlgTools.bNewSetupFile)
@@ -1884,7 +1891,10 @@ namespace DL5m
                         }
                         if (dlgLogging.bFormLoaded)
                         {
-                            LogDataToFile(CurrentPressureInPSI);
+                            lock (JointReport)  // the timer and the stop routine log too
+                            {
+                                LogDataToFile(CurrentPressureInPSI);
+                            }
                         }
                     }
                     break;
@@ -2541,11 +2551,19 @@ namespace DL5m
             }
             try
             {
-                m_th.Abort();
+                EventModify(m_hEvtQuit, EVENT_SET);
             }
             catch
             {
-                MessageBox.Show("Error in m_th.Abort() in CloseQandStopPowerNotification()");
+                MessageBox.Show("Error calling EventModify(m_hEvtQuit, EVENT_SET) in CloseQandStopPowerNotification()");
+            }
+            try
+            {
+                m_th.Join(1000);    // the thread sees the quit event and closes its handles
+            }
+            catch
+            {
+                MessageBox.Show("Error in m_th.Join() in CloseQandStopPowerNotification()");
             }
             try
             {
@@ -2554,14 +2572,6 @@ namespace DL5m
             catch
             {
                 MessageBox.Show("Error calling CloseHanlde(m_hQueue) in CloseQandStopPowerNotification()");
-            }
-            try
-            {
-                EventModify(m_hEvtQuit, EVENT_SET);
-            }
-            catch
-            {
-                MessageBox.Show("Error calling EventModify(m_hEvtQuit, EVENT_SET) in CloseQandStopPowerNotification()");
             }
         }
 

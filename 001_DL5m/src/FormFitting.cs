@@ -52,12 +52,12 @@ namespace DL5m
             //--Measurement Material Combo Box
             pipeMaterial.LoadPipeMaterialList(comboBoxMaterial);
             comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;
-            comboBoxMaterial.Text = comboBoxMaterial.SelectedItem.ToString();
+            comboBoxMaterial.Text = Convert.ToString(comboBoxMaterial.SelectedItem);
 
             if (comboBoxMaterial.SelectedIndex == -1)
             {
                 //Handle error for index -1, register material not offered
-                comboBoxMaterial.SelectedIndex = 0;
+                comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx = 0;
             }
 
             comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;

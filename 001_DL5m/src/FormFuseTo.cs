@@ -33,10 +33,10 @@ namespace DL5m
             // Load the material list
             this.pipeMaterial.LoadPipeMaterialList(this.comboBoxMaterial);
             this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.FuseToMaterialInx;
-            this.comboBoxMaterial.Text = this.comboBoxMaterial.SelectedItem.ToString();
+            this.comboBoxMaterial.Text = Convert.ToString(this.comboBoxMaterial.SelectedItem);
             if (this.comboBoxMaterial.SelectedIndex == -1)
             {
-                this.comboBoxMaterial.SelectedIndex = 0;
+                this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.FuseToMaterialInx = 0;
             }
             this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.FuseToMaterialInx;
             if (this.comboBoxMaterial.Items.Contains(FormDL5.appRegistry.FuseToPipeMaterial))
@@ -218,26 +218,26 @@ namespace DL5m
                 if (this.comboBoxMaterial.SelectedIndex ==
                     (this.comboBoxMaterial.Items.Count - 1))
                 {
-                    reportPipeDataString = FormDL5.appRegistry.UnlistedMaterial;
+                    reportPipeDataString = FormDL5.appRegistry.FuseToUnlistedMaterial;
                 }
                 else
                 {
-                    reportPipeDataString = FormDL5.appRegistry.PipeMaterial;
+                    reportPipeDataString = FormDL5.appRegistry.FuseToPipeMaterial;
                 }
 
                 reportPipeDataString = reportPipeDataString + "\r\n" + FormDL5.strIndentSpacing;
                 // Size & Wall Thickness
                 if (this.comboBoxWTUnit.SelectedItem.ToString().Trim() == "DR")
                 {
-                    reportPipeDataString = reportPipeDataString + FormDL5.appRegistry.PipeSize + " " +
-                        FormDL5.appRegistry.PipeSizeUnit + " " + FormDL5.appRegistry.WallThicknessUnit +
-                        " " + FormDL5.appRegistry.WallThickness;
+                    reportPipeDataString = reportPipeDataString + FormDL5.appRegistry.FuseToPipeSize + " " +
+                        FormDL5.appRegistry.FuseToPipeSizeUnit + " " + FormDL5.appRegistry.FuseToWallThicknessUnit +
+                        " " + FormDL5.appRegistry.FuseToWallThickness;
                 }
                 else
                 {
-                    reportPipeDataString = reportPipeDataString + FormDL5.appRegistry.PipeSize + " " +
-                        FormDL5.appRegistry.PipeSizeUnit + " " + FormDL5.appRegistry.WallThickness +
-                        " " + FormDL5.appRegistry.WallThicknessUnit;
+                    reportPipeDataString = reportPipeDataString + FormDL5.appRegistry.FuseToPipeSize + " " +
+                        FormDL5.appRegistry.FuseToPipeSizeUnit + " " + FormDL5.appRegistry.FuseToWallThickness +
+                        " " + FormDL5.appRegistry.FuseToWallThicknessUnit;
                 }
 
                 FormDL5.appRegistry.strFuseToPipeDataForReport = reportPipeDataString;

@@ -371,7 +371,10 @@ namespace DL5m
 		private void StopLogging()
 		{
 			// Save the data to where it should be
-			FormDL5.StopLoggingToFile();
+			lock (FormDL5.JointReport)	// the serial port's thread logs until the form closes
+			{
+				FormDL5.StopLoggingToFile();
+			}
 
 			// cancel the on-time job
 			bFormLoaded = false;
@@ -691,11 +694,20 @@ namespace DL5m
 
 			try
 			{
-				m_th.Abort();
+				EventModify(m_hEvtQuit, EVENT_SET);
 			}
 			catch
 			{
-				MessageBox.Show("Error in m_th.Abort() in CloseQandStopPowerNotification()");
+				MessageBox.Show("Error calling EventModify(m_hEvtQuit, EVENT_SET) in CloseQandStopPowerNotification()");
+			}
+
+			try
+			{
+				m_th.Join(1000);	// the thread sees the quit event and closes its handles
+			}
+			catch
+			{
+				MessageBox.Show("Error in m_th.Join() in CloseQandStopPowerNotification()");
 			}
 
 			try
@@ -705,15 +717,6 @@ namespace DL5m
 			catch
 			{
 				MessageBox.Show("Error calling CloseHanlde(m_hQueue) in CloseQandStopPowerNotification()");
-			}
-
-			try
-			{
-				EventModify(m_hEvtQuit, EVENT_SET);
-			}
-			catch
-			{
-				MessageBox.Show("Error calling EventModify(m_hEvtQuit, EVENT_SET) in CloseQandStopPowerNotification()");
 			}
 
 		}
@@ -848,7 +851,7 @@ namespace DL5m
 		[DllImport("coredll", EntryPoint="EventModify")]
 		private static extern bool EventModify(IntPtr hEvent, int func);
 		
-		[DllImport("coredll", EntryPoint="CloseHanlde")]
+		[DllImport("coredll", EntryPoint="CloseHandle")]
 		private static extern bool CloseHanlde(IntPtr h);
 		
 		[DllImport("coredll", EntryPoint="RequestPowerNotifications")]

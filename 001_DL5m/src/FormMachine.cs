@@ -336,9 +336,9 @@ namespace DL5m
 			comboBoxSpecification.Items.Clear();
 			listSpecInEnglish.Clear();
 			AddSpecNameToLists("ASTM F2620");
-			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetDisplayText((int)displayTextSrns.iType1));
-			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetEnglishText((int)displayTextSrns.iType2));
-			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetEnglishText((int)displayTextSrns.iType3));
+			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetDisplayText((int)displayTextSrns.iType1), "ISO 21307:2011-05 " + FormDL5.GetEnglishText((int)displayTextSrns.iType1));
+			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetDisplayText((int)displayTextSrns.iType2), "ISO 21307:2011-05 " + FormDL5.GetEnglishText((int)displayTextSrns.iType2));
+			AddSpecNameToLists("ISO 21307:2011-05 " + FormDL5.GetDisplayText((int)displayTextSrns.iType3), "ISO 21307:2011-05 " + FormDL5.GetEnglishText((int)displayTextSrns.iType3));
 			AddSpecNameToLists("GIS/PL2-3:2006-07");
 			AddSpecNameToLists("Profuse");
 			AddSpecNameToLists("WIS 4-32-08:2002-04");
@@ -346,7 +346,7 @@ namespace DL5m
 			AddSpecNameToLists("DVS 2207-11 PP:2008-08");
 			AddSpecNameToLists("DS/INF 70-2 PE-HD:1992-05");
 			AddSpecNameToLists("DS/INF 70-2 PP:1992-05");
-			AddSpecNameToLists(FormDL5.GetDisplayText((int)displayTextSrns.iUnspecified));
+			AddSpecNameToLists(FormDL5.GetDisplayText((int)displayTextSrns.iUnspecified), FormDL5.GetEnglishText((int)displayTextSrns.iUnspecified));
 			comboBoxSpecification.SelectedIndex = nSpecInx;
 			if (FormDL5.strDisplayLanguage == "Русский")
 			{
@@ -366,10 +366,10 @@ namespace DL5m
 		/// Add a spec name to the list
 		/// </summary>
 		/// <param name="strSpecName"></param>
-		void AddSpecNameToLists(string strSpecName)
+		void AddSpecNameToLists(string strSpecName, string strSpecNameInEnglish = null)
 		{
 			comboBoxSpecification.Items.Add(strSpecName);
-			listSpecInEnglish.Add(strSpecName);
+			listSpecInEnglish.Add(strSpecNameInEnglish ?? strSpecName);
 		}
 
 		/// <summary>

@@ -118,14 +118,14 @@ namespace DL5m
         }
         /// <summary>
         /// Pipe-area mode enables the area box and the unit list and disables the angle box and the
-        /// first-wye box; angle mode does the reverse. The call also clears any red error shading
-        /// left on the angle box.
+        /// first-wye box; angle mode does the reverse, but leaves the angle box disabled while
+        /// first-wye is checked. The call also clears any red error shading left on the angle box.
         /// </summary>
         private void RadioButtonStatusChanged()
         {
             this.textBoxPipeArea.Enabled = this.radioButtonPipeArea.Checked;
             this.comboBoxPipeAreaUnit.Enabled = this.radioButtonPipeArea.Checked;
-            this.textBoxAngle.Enabled = !this.radioButtonPipeArea.Checked;
+            this.textBoxAngle.Enabled = !this.radioButtonPipeArea.Checked && !this.checkBoxFirstWye.Checked;
             this.checkBoxFirstWye.Enabled = !this.radioButtonPipeArea.Checked;
             this.textBoxAngle.BackColor = Color.White;
             return;
@@ -140,7 +140,7 @@ namespace DL5m
             else
             {
                 this.textBoxAngle.Font = this.fontAngleNormal;
-                this.textBoxAngle.Enabled = true;
+                this.textBoxAngle.Enabled = !this.radioButtonPipeArea.Checked;
             }
             return;
         }
@@ -178,9 +178,13 @@ namespace DL5m
             this.inputPanelMiter.Enabled = false;
             // In angle mode the text must parse and lie in the range 0 up to but not including 90.
             // Otherwise the box turns red and the form stays open with nothing saved. Empty text
-            // fails to parse as well. This check runs even when first-wye is checked and the box
-            // is disabled.
-            if (this.radioButtonAngle.Checked)
+            // fails to parse as well. With first-wye checked the angle is ignored, so it is not
+            // checked.
+            if (this.radioButtonAngle.Checked && this.checkBoxFirstWye.Checked)
+            {
+                this.ComputePipeAreaFromMiterAngle(0);
+            }
+            else if (this.radioButtonAngle.Checked)
             {
                 double num2;
                 try

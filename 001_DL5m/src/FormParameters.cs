@@ -53,6 +53,7 @@ namespace DL5m
                     FormDL5.appRegistry.FittingBaseWidth = textBoxBaseWidth.Text.Trim();
                 }
                 FormDL5.appRegistry.FittingInches = radioButtonInches.Checked;
+                strDimensionUnit = radioButtonInches.Checked ? " " + FormDL5.GetDisplayText(137) : "mm";
                 if (CheckFittingParameters())
                 {
                     AssembleFittingInfo();
@@ -194,6 +195,12 @@ namespace DL5m
                     return false;
                 }
                 Area = (doubODorBaseHoleDiam - doubWTorBaseLength) * doubWTorBaseLength * 3.1416;               
+            }
+            if (Area <= 0)  // the hole or the wall leaves no area
+            {
+                textBoxODorBaseHoleDiam.BackColor = Color.Red;
+                textBoxWTorBaseLength.BackColor = Color.Red;
+                return false;
             }
 
             if (FormDL5.appRegistry.FittingInches == false)

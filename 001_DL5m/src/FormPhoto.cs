@@ -295,7 +295,9 @@ namespace DL5m
 		private void TakePicture(PictureBox pictureBox)
 		{
 			// Deleting the old file first means the existence check after the dialog reports only
-			// a newly captured photo.
+			// a newly captured photo. The shown bitmap holds that file, so it goes first, and the
+			// zoom controls return to 1.0x.
+			DisposePhotoImage();
 			System.IO.File.Delete(FormDL5.GetPhotoFullPathName(PhotoNumber));
 			CameraCaptureDialog cameraCaptureDialog1 = new CameraCaptureDialog();
 			cameraCaptureDialog1.Owner = this;
@@ -346,10 +348,9 @@ namespace DL5m
 
 			if (Answer == DialogResult.Yes) {
 				TakePicture(this.pictureBoxPhoto);
-				// The new photo may have a different orientation, so the frame is recomputed.
-				if (this.pictureBoxPhoto.Image != null) {
-					this.PositionPictureBox(this.pictureBoxPhoto);
-				}
+				// The new photo may have a different orientation, or none came, so the frame is
+				// recomputed.
+				this.PositionPictureBox(this.pictureBoxPhoto);
 			}
 			sNomad.RemoveCameraFocusFromArrowButton();
 		}
@@ -367,7 +368,9 @@ namespace DL5m
 					MessageBoxIcon.Question,
 					MessageBoxDefaultButton.Button2);
 				if (Answer == DialogResult.Yes) {
-					// File.Delete raises no error when the file is already missing.
+					// File.Delete raises no error when the file is already missing; the shown
+					// bitmap holds the file, so it is released first.
+					DisposePhotoImage();
 					System.IO.File.Delete(strName);
 					this.pictureBoxPhoto.Image = null;
 
@@ -435,11 +438,10 @@ namespace DL5m
 		public static Image CreateImage(byte[] imageData)
 		{
 			Image result;
-			using (MemoryStream ms = new MemoryStream())
-			{
-				ms.Write(imageData, 0, imageData.Length);
-				result = new Bitmap(ms);
-			}
+			MemoryStream ms = new MemoryStream();	// stays open: the bitmap reads from it for its life
+			ms.Write(imageData, 0, imageData.Length);
+			ms.Position = 0;
+			result = new Bitmap(ms);
 			return result;
 		}
 

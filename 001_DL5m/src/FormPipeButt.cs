@@ -81,10 +81,10 @@ namespace DL5m
 			this.linkLabelMaterial.TabStop = false;
 			pipeMaterial.LoadPipeMaterialList(comboBoxMaterial);
 			this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;
-			this.comboBoxMaterial.Text = this.comboBoxMaterial.SelectedItem.ToString();
+			this.comboBoxMaterial.Text = Convert.ToString(this.comboBoxMaterial.SelectedItem);
 			if (this.comboBoxMaterial.SelectedIndex == -1)
 			{
-				this.comboBoxMaterial.SelectedIndex = 0;
+				this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx = 0;
 			}
 			this.comboBoxMaterial.SelectedIndex = FormDL5.appRegistry.MaterialInx;
 			if (this.comboBoxMaterial.Items.Contains(FormDL5.appRegistry.PipeMaterial))
@@ -766,6 +766,7 @@ namespace DL5m
 				else
 				{
 					checkBoxScanBarcode.Checked = false;
+					checkBoxScanBarcode_CheckStateChanged(sender, e);	// uncover the fields marked red
 				}
 			}
 		} // menuItemNext_Click(object sender, System.EventArgs e)
@@ -1152,7 +1153,7 @@ namespace DL5m
 					{
 						this.textBoxUnlistedMaterial.Text = FormDL5.barcode.strMaterial;
 					}
-					this.comboBoxMaterial.Text = this.comboBoxMaterial.SelectedText;
+					this.comboBoxMaterial.Text = this.comboBoxMaterial.SelectedItem.ToString();
 					
 					this.textBoxSize.Text = FormDL5.barcode.strPipeSizeValue;
 					this.comboBoxSizeUnit.Text = FormDL5.barcode.strPipeSizeUnit;

@@ -462,7 +462,7 @@ namespace DL5m
             {
                 FormDL5.appRegistry.RecBeadTime = "1.5mm";
                 FormDL5.appRegistry.RecSoakTime = TimeInHmmSS(((int)((this.wallThicknessInMM - 7) * 50.0 / 5.0)) + 70);
-                FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS(((int)((this.wallThicknessInMM - 7) * 2.0 / 5.0)) + 5);
+                FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS(((int)((this.wallThicknessInMM - 7) * 2.0 / 5.0)) + 6);
                 FormDL5.appRegistry.RecFuseTime = "-----"; // There is no Fuse Pressure specification for DVS_2207-1 PE, PP, just set it a value in the part
                 FormDL5.appRegistry.RecCoolTime = TimeInHmmSS(((int)((this.wallThicknessInMM - 7) * 6.0 / 5.0) + 10) * 60);
             }

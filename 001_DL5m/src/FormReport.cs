@@ -942,7 +942,7 @@ namespace DL5m {
                     }
                 }
             } catch (Exception ex) {
-                MessageBox.Show("Filter Data Error", ex.Message);
+                MessageBox.Show(ex.Message, "Filter Data Error");
             }
             Cursor.Current = Cursors.Default;
         }
@@ -1407,6 +1407,7 @@ namespace DL5m {
                         e.Graphics.DrawLine(linePen, x1, y1, x2, y2);
                     }
                 }
+                linePen.Dispose();
                 if (x2 >= rectPlot.Right)
                     break;
             }
@@ -1537,7 +1538,7 @@ namespace DL5m {
                 rectW = rectPlot.Right - plotX;
             }
             if (plotX < rectPlot.Left) {
-                rectW = rectPlot.Left - plotX;
+                rectW += plotX - rectPlot.Left;
                 plotX = rectPlot.Left;
             }
             e.Graphics.FillRectangle((Brush)new SolidBrush(Color.LightPink),
@@ -1576,7 +1577,7 @@ namespace DL5m {
                 plotX, plotY, rectW, rectH);
         }
 
-        private void DrawPressureProfile(ePlotType GraphType, PaintEventArgs e) {
+        private void DrawPressureProfile(ePlotType GraphType, PaintEventArgs e, Rectangle rectPanel) {
             graphType = GraphType;
             Font font = new Font("Tahoma", 9, FontStyle.Bold);
             SolidBrush blackBrush = new SolidBrush(Color.Black);
@@ -1584,15 +1585,15 @@ namespace DL5m {
 
             int parent_left = 3 + (int)valueSampleSize.Width;
 
-            int parent_top = e.ClipRectangle.Top + (int)valueSampleSize.Height;
-            int parent_width = e.ClipRectangle.Width - parent_left - 4;
-            int parent_height = e.ClipRectangle.Height - (int)(valueSampleSize.Height * 2 + valueSampleSize.Height / 2);
+            int parent_top = rectPanel.Top + (int)valueSampleSize.Height;
+            int parent_width = rectPanel.Width - parent_left - 4;
+            int parent_height = rectPanel.Height - (int)(valueSampleSize.Height * 2 + valueSampleSize.Height / 2);
 
             Rectangle rectPlot = new Rectangle(parent_left, parent_top, parent_width, parent_height);
             String label = FormDL5.JointReport.strPressureUnit;
             SizeF labelSize = e.Graphics.MeasureString(label, font);
             if (!bIsManualMachine) {
-                e.Graphics.DrawString(label, font, blackBrush, parent_left - labelSize.Width, e.ClipRectangle.Top);
+                e.Graphics.DrawString(label, font, blackBrush, parent_left - labelSize.Width, rectPanel.Top);
             }
 
             Pen borderPen = new Pen(Color.LightGray, 2);
@@ -1626,19 +1627,19 @@ namespace DL5m {
 
         private void panelFrontEnd_Paint(object sender, PaintEventArgs e) {
             linkLabelReportTitle.Text = FormDL5.GetDisplayText(IniFile.LabelNames.FRONT_END_OF_TRACE) + " (" + SearchPercent.ToString() + "% " + FormDL5.GetDisplayText(IniFile.LabelNames.READ)+")";
-            DrawPressureProfile(ePlotType.eFrontEnd, e);
+            DrawPressureProfile(ePlotType.eFrontEnd, e, panelFrontEnd.ClientRectangle);
         }
 
         private void panelOpenClose_Paint(object sender, PaintEventArgs e) {
             linkLabelReportTitle.Text = FormDL5.GetDisplayText(IniFile.LabelNames.OPEN_CLOSE_PERIOD_OF_TRACE);
-            DrawPressureProfile(ePlotType.eOpenClose, e);
+            DrawPressureProfile(ePlotType.eOpenClose, e, panelOpenClose.ClientRectangle);
         }
 
         private void panelSummary_Paint(object sender, PaintEventArgs e) {
             linkLabelReportTitle.Text = FormDL5.GetDisplayText(IniFile.LabelNames.SUMMARY_OF_TRACE) + " (" +
                 FormDL5.JointReport.aListPressurePSI.Count.ToString() + " " +
                 FormDL5.GetDisplayText(IniFile.LabelNames.READINGS) + ")";
-            DrawPressureProfile(ePlotType.eSummary, e);
+            DrawPressureProfile(ePlotType.eSummary, e, panelSummary.ClientRectangle);
         }
 
         /// <summary>

@@ -195,13 +195,15 @@ namespace DL5m
             {
                progressBarVault.Value = progressBarVault.Maximum;
             }
-            if (NumSuccessfulTransfers == NumFilesToSend)
+            listReports.RemoveAll(strReport => !File.Exists(strReport));   // the sent ones are in Sent now
+            if (listReports.Count == 0)
             {
                menuItemStart.Enabled = false;
             }
             else
             {
          menuItemStart.Enabled = true;
+               bError = true;
       }
          }
          else

@@ -382,6 +382,7 @@ namespace DL5m
                     // Blocks the UI thread, and with it the timer ticks, until the control panel
                     // process ends, so FormIE opens only after that.
                     pIE.WaitForExit();
+                    pIE.Dispose();
 
                     FormIE formIE = new FormIE();
                     formIE.ShowDialog();

@@ -87,7 +87,7 @@ namespace DL5m
             SelectedInx = listBox.SelectedIndex;
             if (SelectedInx > -1)
             {
-                if(bKeyDown) { return; }
+                if(bKeyDown || !bFormLoaded) { return; }   // a selection set up before Load is no choice
                 ReportSelected();
 
             }

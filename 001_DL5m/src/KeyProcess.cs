@@ -28,7 +28,7 @@ namespace DL5m
         // Check whether the numbers in a system have a point or a comma as the decimal marker
         try
         {
-          System.Convert.ToDouble("5.4");
+          e.Handled = System.Convert.ToDouble("5.4") != 5.4;   // 54 where it is the group separator
         }
         catch (Exception)
         {
@@ -48,7 +48,7 @@ namespace DL5m
         // Check whether the numbers in a system have a point or a comma as the decimal marker
         try
         {
-          System.Convert.ToDouble("5,4");
+          e.Handled = System.Convert.ToDouble("5,4") != 5.4;   // 54 where it is the group separator
         }
         catch (Exception)
         {

@@ -511,6 +511,7 @@ namespace DL5m
 								catch (System.Exception ex)
 								{
 									MessageBox.Show(ex.Message, "Writing photo to file");
+									bWriter.Write((int)0);	// the slot stays, empty
 								}
 
 							}
@@ -542,7 +543,7 @@ namespace DL5m
 				// entered into the app can be set here
 				FormDL5.appRegistry.ParametersEntered = 1;
 
-				if(File.Exists(ReportFile.strReportFileName))
+				if(!bError && File.Exists(ReportFile.strReportFileName))
 				{
 					FormDL5.bReportSaved = true;
 					// delete any matching report files in the vault
@@ -844,7 +845,7 @@ namespace DL5m
 						ComputeSpecTimes();
 
 
-						return true;
+						return !bError;
 
 					}   // end using BinaryReader
 				}   // end using FileStream
@@ -854,7 +855,7 @@ namespace DL5m
 				MessageBox.Show(ex.Message, "Reading Report Data");
 			}
 
-			return true;
+			return false;
 
 		}  // end ReadFromFile()
 

@@ -135,7 +135,7 @@ namespace DL5m
             }
             finally
             {
-                regCurrentUser.Close();
+                if (regCurrentUser != null) regCurrentUser.Close();
             }
 
             string ourComPort = "COM4:";
@@ -149,6 +149,7 @@ namespace DL5m
                 {
                     regCurrentUser.SetValue("DriverInterface", ourComPort);
                 }
+                regCurrentUser.Close();
 
                 GPSid = "System\\CurrentControlSet\\GPS Intermediate Driver\\Multiplexer\\ActiveDevice";
                 regCurrentUser = Registry.LocalMachine.OpenSubKey(GPSid, true);
@@ -160,7 +161,7 @@ namespace DL5m
             }
             finally
             {
-                regCurrentUser.Close();
+                if (regCurrentUser != null) regCurrentUser.Close();
             }
 
             try
@@ -181,7 +182,7 @@ namespace DL5m
             }
             finally
             {
-                regCurrentUser.Close();
+                if (regCurrentUser != null) regCurrentUser.Close();
             }
         }
         #endregion GPS Serial Port
@@ -265,7 +266,7 @@ namespace DL5m
             }
             finally
             {
-                regCurrentUser.Close();
+                if (regCurrentUser != null) regCurrentUser.Close();
             }
 
         }
@@ -281,12 +282,14 @@ namespace DL5m
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
+            regCurrentUser.Close();
             // Reassign Reset button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C2"; // Reset
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
+            regCurrentUser.Close();
             // Reassign On/Off button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C3"; // On/Off
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
@@ -294,6 +297,7 @@ namespace DL5m
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("", "", RegistryValueKind.String);
             regCurrentUser.SetValue("Flags", 0x0D, RegistryValueKind.DWord);
+            regCurrentUser.Close();
 
             // Reassign Phone On/Off button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C4"; // Phone On/Off
@@ -302,6 +306,7 @@ namespace DL5m
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("", "", RegistryValueKind.String);
             regCurrentUser.SetValue("Flags", 0x0E, RegistryValueKind.DWord);
+            regCurrentUser.Close();
             // Reassign Instant Messaging button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
@@ -322,6 +327,7 @@ namespace DL5m
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0x7C12F370, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x01, RegistryValueKind.DWord);
+            regCurrentUser.Close();
             // Instant Messaging button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C6"; // IM
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
@@ -329,6 +335,7 @@ namespace DL5m
             regCurrentUser.SetValue("WndCls", "", RegistryValueKind.String);
             regCurrentUser.SetValue("BtnWnd", 0, RegistryValueKind.DWord);
             regCurrentUser.SetValue("Flags", 0x09, RegistryValueKind.DWord);
+            regCurrentUser.Close();
             // Reassign Scan button
             buttonId = "Software\\Microsoft\\Shell\\Keys\\40C1"; // Scan
             regCurrentUser = Registry.LocalMachine.OpenSubKey(buttonId, true);
@@ -456,7 +463,7 @@ namespace DL5m
             {
                 MessageBox.Show(e.Message, "Create Shell\\TaskSwitch");
             }
-            regLocalMachine.Close();
+            if (regLocalMachine != null) regLocalMachine.Close();
         }
 
         #endregion Set File Explorer On Start Menu
@@ -476,13 +483,16 @@ namespace DL5m
             {
                 try
                 {
-                    if (subKeyName == "GpsPlugIn" || subKeyName == "\"Wireless\"")
+                    using (RegistryKey regItem = regLocalMachine.OpenSubKey(subKeyName, true))
                     {
-                        regLocalMachine.OpenSubKey(subKeyName, true).SetValue("Enabled", 1, RegistryValueKind.DWord);
-                    }
-                    else
-                    {
-                        regLocalMachine.OpenSubKey(subKeyName, true).SetValue("Enabled", 0, RegistryValueKind.DWord);
+                        if (subKeyName == "GpsPlugIn" || subKeyName == "\"Wireless\"")
+                        {
+                            regItem.SetValue("Enabled", 1, RegistryValueKind.DWord);
+                        }
+                        else
+                        {
+                            regItem.SetValue("Enabled", 0, RegistryValueKind.DWord);
+                        }
                     }
                 }
                 catch (Exception e)

@@ -908,6 +908,7 @@ namespace PowerButtonOverride
 			if (hMsgQ == System.IntPtr.Zero)
 			{
 				dwRet = (uint)Marshal.GetLastWin32Error();
+				Marshal.FreeHGlobal(lpMessage);
 				return;
 			}
 
@@ -916,6 +917,8 @@ namespace PowerButtonOverride
 			if (hPower == System.IntPtr.Zero)
 			{
 				dwRet = (uint)Marshal.GetLastWin32Error();
+				CloseMsgQueue(hMsgQ);
+				Marshal.FreeHGlobal(lpMessage);
 				return;
 			}
 
@@ -1005,6 +1008,7 @@ namespace PowerButtonOverride
 			// close power notifications and the message queue 
 			StopPowerNotifications(hPower);
 			CloseMsgQueue(hMsgQ);
+			Marshal.FreeHGlobal(lpMessage);
 		}
 
 		private void _DisablePowerButton()
@@ -1037,6 +1041,9 @@ namespace PowerButtonOverride
 					out dwBytesReturned,
 					System.IntPtr.Zero))
 				{
+					// close the driver again, so that a retry overrides anew 
+					CloseHandle(devHandle);
+					devHandle = INVALID_HANDLE_VALUE;
 					throw new ApplicationException(
 						"Error: Override power button failed.");
 				}

@@ -157,7 +157,6 @@ BOOL EventModify(HANDLE h, DWORD func) /* 1 pulse, 2 reset, 3 set */
     return s != NULL;
 }
 BOOL CloseHandle(HANDLE h) { return close_handle(h, 0); }
-BOOL CloseHanlde(HANDLE h) { return close_handle(h, 0); } /* the misspelt entry point FormDL5/FormLogging declare */
 
 /* a queue's read end is signalled while it holds a message, its write end while it has room;
    a pulse releases the waiters that were there before it (only one of them for an auto-reset event) */

@@ -1,5 +1,6 @@
 // Issue 5, saved joint reports: the report file that ReportFile.WriteToFile writes reads back whole,
-// FormVaultFiles lists the saved ones, and FormAppendNotes rewrites the file (taking it out of Sent).
+// FormVaultFiles lists the saved ones, and FormAppendNotes rewrites the file (taking it out of Sent);
+// a damaged file is refused, and a photo that can't be read leaves its slot empty.
 using System;
 using System.Collections;
 using System.IO;
@@ -80,6 +81,39 @@ namespace DL5m.Tests
         }
 
         [Fact]
+        public void TruncatedReportIsNotRead()
+        {
+            Write("DL5 cut.DL5", new string('n', 400), false);
+            using (FileStream fs = new FileStream(ReportFile.strReportFileName, FileMode.Open))
+            {
+                fs.SetLength(fs.Length / 2);
+            }
+            ReportFile read = new ReportFile();
+            bool bRead = true;
+            Assert.NotEmpty(StartupTests.ClosingMessageBoxes(() => bRead = read.ReadFromFile(ReportFile.strReportFileName)));
+            Assert.False(bRead);
+        }
+
+        [Fact]
+        public void PhotoThatCannotBeOpenedLeavesItsSlotEmpty()
+        {
+            byte[] photo = { 0xFF, 0xD8, 4, 5 };
+            File.WriteAllBytes(FormDL5.GetPhotoFullPathName(1), new byte[] { 1 });
+            File.WriteAllBytes(FormDL5.GetPhotoFullPathName(2), photo);
+            using (new FileStream(FormDL5.GetPhotoFullPathName(1), FileMode.Open, FileAccess.ReadWrite, FileShare.None))   // held by another program
+            {
+                Assert.Equal(new[] { "Writing photo to file" }, StartupTests.ClosingMessageBoxes(() => Write("DL5 photo.DL5", "notes", false)));
+            }
+            FormDL5.RemoveImageFiles();
+            ReportFile read = new ReportFile();
+            bool bRead = false;
+            StartupTests.ClosingMessageBoxes(() => bRead = read.ReadFromFile(ReportFile.strReportFileName));
+            Assert.True(bRead);
+            Assert.Equal(new object[] { 1, "notes" }, new object[] { read.NumPicsInReport, read.strNotes });
+            Assert.Equal(photo, File.ReadAllBytes(FormDL5.GetPhotoFullPathName(2)));
+        }
+
+        [Fact]
         public void VaultFilesListsSavedAndSentReportsNewestFirstWithoutPrefix()
         {
             Write("DL5 2024-01-01 10-00-00 Joint 1.DL5", "", false);
@@ -114,14 +148,15 @@ namespace DL5m.Tests
         }
 
         [Theory]
-        [InlineData(999, false)]
-        [InlineData(1000, true)]
-        public void AppendNotesStopsTypingAtTheCharacterLimit(int numChars, bool bBlocked)
+        [InlineData(999, 'a', false)]
+        [InlineData(1000, 'a', true)]
+        [InlineData(1000, '\b', false)]    // a backspace still deletes
+        public void AppendNotesStopsTypingAtTheCharacterLimit(int numChars, char key, bool bBlocked)
         {
             using (FormAppendNotes dlg = new FormAppendNotes())
             {
                 dlg.textBoxNotes.Text = new string('x', numChars);
-                KeyPressEventArgs e = new KeyPressEventArgs('a');
+                KeyPressEventArgs e = new KeyPressEventArgs(key);
                 typeof(FormAppendNotes).GetMethod("textBoxNotesToAppend_KeyPress", Any).Invoke(dlg, new object[] { null, e });
                 Assert.Equal(bBlocked, e.Handled);
             }

@@ -2,10 +2,14 @@
 // (FormPrepare's parameters, InitBeforeLogging, LogDataToFile every 200 ms, StopLoggingToFile) is saved
 // under the name ReportFile gives it, with GoNoGo's code, and reads back with the wizard's values;
 // FusionCalc's recommended gauge pressure in each unit; Barcode.ParseBarcode; the Pipe step's material and
-// barcode; a GPS fix in degrees, minutes and seconds.
+// barcode; a GPS fix in degrees, minutes and seconds; the fitting step's units; a stored material that
+// is no list entry.
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DL5m;
 using Microsoft.WindowsMobile.Samples.Location;
@@ -156,6 +160,64 @@ namespace DL5m.Tests
             }
         }
 
+        // The decimal mark that this machine's numbers don't use is refused, as a letter is
+        [Theory]
+        [InlineData("en-US", ',')]
+        [InlineData("de-DE", '.')]
+        public void NumericBoxRefusesTheOtherDecimalMark(string strCulture, char key)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(strCulture);
+            try
+            {
+                using (FormPipeButt pipe = LoadPipeStep("PE4710"))
+                {
+                    KeyPressEventArgs mark = new KeyPressEventArgs(key);
+                    typeof(Control).GetMethod("OnKeyPress", Any).Invoke(StartupTests.Field<TextBox>(pipe, "textBoxSize"), new object[] { mark });
+                    Assert.True(mark.Handled);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        // A hand-held that stored index -1 starts, and its material steps show the stored or the first material
+        [Fact]
+        public void StoredMaterialIndexOfNoEntryFallsBackToTheList()
+        {
+            AppRegistry r = FormDL5.appRegistry;
+            r.MaterialInx = r.FuseToMaterialInx = -1;
+            r.PipeMaterial = "PE4710";
+            try
+            {
+                form = new FormDL5();
+                Assert.Equal(new[] { "PE4710", "PE4710", "EXEL" }, new[] { "dlgPipeButt", "dlgFitting", "dlgFuseTo" }
+                    .Select(dlg => StartupTests.Field<ComboBox>(StartupTests.Field<Form>(form, dlg), "comboBoxMaterial").Text));
+            }
+            finally
+            {
+                r.MaterialInx = r.FuseToMaterialInx = 0;
+            }
+        }
+
+        // The fitting's dimensions are reported in the unit picked on the form
+        [Fact]
+        public void FittingDimensionsTakeTheUnitPickedOnTheForm()
+        {
+            form = new FormDL5();
+            AppRegistry r = FormDL5.appRegistry;
+            r.EnterForceFromFittingLabel = false; r.FittingBaseTypeInx = 0; r.FittingInches = true;
+            r.FittingOD = "114.3"; r.FittingWT = "10.4"; r.strPipeDataForReport = "PE4710";
+            FormParameters parameters = StartupTests.Field<FormParameters>(form, "dlgParameters");
+            typeof(Form).GetMethod("OnLoad", Any).Invoke(parameters, new object[] { EventArgs.Empty });
+            StartupTests.Field<RadioButton>(parameters, "radioButtonMM").Checked = true;
+            StartupTests.Field<MenuItem>(parameters, "menuItemNext").PerformClick();
+            Assert.False(r.FittingInches);
+            Assert.EndsWith(": 114.3mm\r\n" + FormDL5.strIndentSpacing + FormDL5.GetDisplayText(38) + "10.4mm", r.strPipeDataForReport);
+        }
+
         [Fact]
         public void TooShortALogIsInsufficientData()
         {
@@ -193,6 +255,19 @@ namespace DL5m.Tests
             Assert.True(barcode.ParseBarcode("PE00013XyH1100J0"));
             Assert.Equal(new[] { "Performance Pipe", "2024/05/31", "PE4710", "Pipe - Straight", "4", "\" IPS", "11", "DR" },
                 new[] { barcode.strCompManufacturer, barcode.strProductionDate, barcode.strMaterial, barcode.strComponentType, barcode.strPipeSizeValue, barcode.strPipeSizeUnit, barcode.strDRwtValue, barcode.strDRwtUnit });
+        }
+
+        // The size code names a main size and, for a fitting, an outlet; copper sizes are in CTS or IPS
+        [Theory]
+        [InlineData("PE00013XyH1100a0", "1", "\" CTS", "0.062", "\" WT", "1\" CTS  \" WT 0.062")]
+        [InlineData("PE00013XyH113Kp0", "4", "\" IPS", "11", "DR", "4\" IPS  DR 11 x 2\" IPS DR 11")]
+        public void BarcodeSizeCodeGivesTheMainSizeAndTheOutlet(string strCode, string strSize, string strSizeUnit, string strWall, string strWallUnit, string strSizeInfo)
+        {
+            Barcode barcode = new Barcode();
+            barcode.InitBarcodeLists();
+            Assert.True(barcode.ParseBarcode(strCode));
+            Assert.Equal(new[] { strSize, strSizeUnit, strWall, strWallUnit, strSizeInfo },
+                new[] { barcode.strPipeSizeValue, barcode.strPipeSizeUnit, barcode.strDRwtValue, barcode.strDRwtUnit, barcode.strPipeSizeInfo });
         }
 
         [Theory]

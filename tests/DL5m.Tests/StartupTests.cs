@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,6 +17,27 @@ namespace DL5m.Tests
         internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        // Runs act, closing each message box that it shows; returns their captions
+        internal static List<string> ClosingMessageBoxes(Action act)
+        {
+            List<string> shown = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                act();
+            }
+            return shown;
         }
 
         [Fact]
@@ -40,6 +64,8 @@ namespace DL5m.Tests
             typeof(FormDL5).GetMethod("CleanUpAndThenExitApp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
             Assert.True(powerThread.Join(5000));
             Assert.True(form.IsDisposed);
+            MethodInfo eventModify = typeof(FormDL5).GetMethod("EventModify", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.False((bool)eventModify.Invoke(null, new object[] { Field<IntPtr>(form, "m_hEvtQuit"), 3 }));   // the thread closed its quit event
             FormDL5.bHasGPS = false;    // set from the hand-held by FormDL5(); the other tests' forms have no GPS
         }
     }

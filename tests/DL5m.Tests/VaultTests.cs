@@ -1,6 +1,6 @@
 // Issue 6, the DataLogger Vault: FormAccount's check of a registered account, SendReportToVault's upload
 // as a listener on 127.0.0.1 receives it, and FormSendToVault's automatic send (FormSendToVault(true))
-// with each kind of Vault reply.
+// with each kind of Vault reply, and its Start again after a refused report.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +17,9 @@ namespace DL5m.Tests
     [Collection("FormDL5 statics")]
     public class VaultTests : IDisposable
     {
-        private const string Accepted = "<JointReport><JointId>J1</JointId><Accepted>true</Accepted></JointReport>";
+        private const string Xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n";
+        private const string Accepted = Xml + "<JointReport><JointId>J1</JointId><Accepted>true</Accepted></JointReport>";
+        private const string Refused = Xml + "<Error><Message>Unknown user name or password</Message></Error>";
         private readonly HttpListener listener = new HttpListener();
         private readonly string strUrl;
         private readonly string strOutbox = Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid().ToString("N"));
@@ -51,9 +53,11 @@ namespace DL5m.Tests
             return port;
         }
 
-        // Answers ?status as the Vault does, and every other request with strReply, keeping what came.
-        private void Serve(string strReply)
+        // Answers ?status as the Vault does, and the other requests with the replies in turn (the last
+        // one from then on), keeping what came.
+        private void Serve(params string[] replies)
         {
+            int numReplies = 0;
             AsyncCallback answer = null;
             answer = ar =>
             {
@@ -66,8 +70,8 @@ namespace DL5m.Tests
                     context.Request.InputStream.CopyTo(body);
                     strContentType = context.Request.ContentType;
                     received = body.ToArray();
-                    byte[] reply = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n"
-                        + (strRawUrl.EndsWith("?status") ? "<DataLoggerVault><Status>active</Status></DataLoggerVault>" : strReply));
+                    byte[] reply = Encoding.UTF8.GetBytes(strRawUrl.EndsWith("?status") ? Xml + "<DataLoggerVault><Status>active</Status></DataLoggerVault>"
+                        : replies[Math.Min(numReplies++, replies.Length - 1)]);
                     context.Response.OutputStream.Write(reply, 0, reply.Length);
                     context.Response.Close();
                 }
@@ -98,8 +102,9 @@ namespace DL5m.Tests
 
         // Runs the automatic send on the outbox as FormDL5's timerVault does, closing the message
         // boxes it shows (their titles are returned) and, after 1.5 s, the form itself if still open.
-        private List<string> SendOutbox(string strVaultUrl, out string strStatus)
+        private List<string> SendOutbox(string strVaultUrl, out string strStatus, out bool bStayedOpen)
         {
+            bool bOpen = false;
             WriteReport(Encoding.ASCII.GetBytes("joint report"));
             FormDL5.strDefaultFolder = strOutbox;
             FormDL5.strDataLoggerVaultSent = Path.Combine(strOutbox, "Sent");
@@ -121,6 +126,7 @@ namespace DL5m.Tests
                     }
                     if (++ticks == 15)
                     {
+                        bOpen = dlg.Visible;
                         dlg.Close();
                     }
                 };
@@ -128,20 +134,22 @@ namespace DL5m.Tests
                 dlg.ShowDialog();
                 strStatus = dlg.Controls.OfType<TextBox>().First().Text;
             }
+            bStayedOpen = bOpen;
             return shown;
         }
 
         // Options > Registered... > Save: the pair is stored, then checked with the Vault and kept or cleared.
         [Theory]
-        [InlineData("true", 258, "alice", "secret 1")]
-        [InlineData("false", 257, "", "")]
-        public void RegisteredAccountIsVerifiedOrCleared(string strVerified, int text, string strUser, string strPassword)
+        [InlineData(Xml + "<VaultUser><VerifiedCredentials>true</VerifiedCredentials></VaultUser>", 258, "alice", "secret 1")]
+        [InlineData(Xml + "<VaultUser><VerifiedCredentials>false</VerifiedCredentials></VaultUser>", 257, "", "")]
+        [InlineData("Err", 237, "alice", "secret 1")]    // a short error reply is shown
+        public void RegisteredAccountIsVerifiedOrCleared(string strReply, int text, string strUser, string strPassword)
         {
-            Serve("<VaultUser><VerifiedCredentials>" + strVerified + "</VerifiedCredentials></VaultUser>");
+            Serve(strReply);
             FormDL5.VaultURL = strUrl;
             using (FormAccount account = new FormAccount())
             {
-                account.SaveVaultUserNamePassword(" alice", "secret 1 ");
+                StartupTests.ClosingMessageBoxes(() => account.SaveVaultUserNamePassword(" alice", "secret 1 "));
                 Assert.Equal(FormDL5.GetDisplayText(text), account.Controls.OfType<Label>().Single().Text);
             }
             Assert.EndsWith("?vaccount&uid=alice&pwd=secret%201", strRawUrl);
@@ -182,24 +190,55 @@ namespace DL5m.Tests
 
         [Theory]
         [InlineData(Accepted, true)]
-        [InlineData("<JointReport><JointId>J1</JointId><Accepted>Duplicate</Accepted></JointReport>", true)]
-        [InlineData("<Error><Message>Unknown user name or password</Message></Error>", false)]
+        [InlineData(Xml + "<JointReport><JointId>J1</JointId><Accepted>Duplicate</Accepted></JointReport>", true)]
+        [InlineData(Refused, false)]
         public void AutomaticSendMovesAcceptedAndDuplicateReportsToSent(string strReply, bool bMoved)
         {
             Serve(strReply);
             string strStatus;
-            List<string> shown = SendOutbox(strUrl, out strStatus);
+            bool bStayedOpen;
+            List<string> shown = SendOutbox(strUrl, out strStatus, out bStayedOpen);
             Assert.Equal(bMoved, File.Exists(Path.Combine(strOutbox, "Sent", "J1.dl5")));
             Assert.Equal(!bMoved, File.Exists(Path.Combine(strOutbox, "J1.dl5")));
             Assert.Equal(bMoved ? new string[0] : new[] { FormDL5.GetDisplayText(262) }, shown);
             Assert.StartsWith(bMoved ? "1" : "0", strStatus);   // "1 joint reports sent ..."
+            Assert.Equal(!bMoved, bStayedOpen);                 // a refused report keeps the form open
+        }
+
+        // Start sends the reports; after one is refused, Start again sends the one left
+        [Fact]
+        public void StartAgainSendsTheReportsLeft()
+        {
+            Serve(Accepted, Refused);
+            File.WriteAllText(Path.Combine(strOutbox, "J1.dl5"), "joint 1");
+            File.WriteAllText(Path.Combine(strOutbox, "J2.dl5"), "joint 2");
+            FormDL5.strDefaultFolder = strOutbox;
+            FormDL5.strDataLoggerVaultSent = Path.Combine(strOutbox, "Sent");
+            FormDL5.VaultURL = strUrl;
+            FormDL5.VaultUserName = "alice";
+            FormDL5.VaultPW = "secret1";
+            using (FormSendToVault dlg = new FormSendToVault(false))
+            {
+                dlg.Show();
+                MenuItem start = dlg.Menu.MenuItems[1];
+                Assert.Equal(new[] { FormDL5.GetDisplayText(262), FormDL5.GetDisplayText(262) }, StartupTests.ClosingMessageBoxes(() =>
+                {
+                    start.PerformClick();
+                    Assert.True(start.Enabled);
+                    start.PerformClick();
+                }));
+                Assert.StartsWith("0", dlg.Controls.OfType<TextBox>().First().Text);
+            }
+            Assert.Equal(new[] { "J1.dl5" }, Directory.GetFiles(Path.Combine(strOutbox, "Sent")).Select(Path.GetFileName));
+            Assert.True(File.Exists(Path.Combine(strOutbox, "J2.dl5")));
         }
 
         [Fact]
         public void AutomaticSendWithVaultStoppedMovesNothing()
         {
             string strStatus;
-            SendOutbox("http://127.0.0.1:" + FreePort() + "/ws.action", out strStatus);
+            bool bStayedOpen;
+            SendOutbox("http://127.0.0.1:" + FreePort() + "/ws.action", out strStatus, out bStayedOpen);
             Assert.True(File.Exists(Path.Combine(strOutbox, "J1.dl5")));
             Assert.Empty(Directory.GetFiles(Path.Combine(strOutbox, "Sent")));
             Assert.StartsWith(FormDL5.GetDisplayText(202), strStatus);
