@@ -1,5 +1,5 @@
 // Issue 4, the setup wizard: a joint logged through FormDL5's own steps after the licence check
-// (FormPrepare's parameters, InitBeforeLogging, LogDataToFile every 200 ms, StopLoggingToFile) is saved
+// (FormPrepare's parameters, InitBeforeLogging, LogDataToFile every 200 ms, FormLogging's Stop) is saved
 // under the name ReportFile gives it, with GoNoGo's code, and reads back with the wizard's values;
 // FusionCalc's recommended gauge pressure in each unit; Barcode.ParseBarcode; the Pipe step's material and
 // barcode; a GPS fix in degrees, minutes and seconds; the fitting step's units; a stored material that
@@ -22,6 +22,7 @@ namespace DL5m.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         FormDL5 form;
+        FormLogging logging;
         readonly bool bHadGPS = FormDL5.bHasGPS;   // FormDL5() sets it from the hand-held; other tests' forms have no GPS
 
         public void Dispose()
@@ -50,11 +51,12 @@ namespace DL5m.Tests
         }
 
         // Logs a profile of (seconds, psi) corners, straight between them as the DataLogger stand-in
-        // sends it, and saves the report as FormLogging's Stop does
+        // sends it, on FormLogging, and saves the report with its Stop
         string LogJoint(params int[] corners)
         {
             typeof(FormDL5).GetMethod("InitBeforeLogging", Any).Invoke(form, null);
-            FormDL5.strDiagnosticLog = "Started at " + FormDL5.JointReport.strDateAndTime + "\r\n";   // as FormLogging's Load
+            logging = StartupTests.Field<FormLogging>(form, "dlgLogging");
+            typeof(Form).GetMethod("OnLoad", Any).Invoke(logging, new object[] { EventArgs.Empty });
             typeof(FormDL5).GetField("freq", Any).SetValue(null, 0L);   // the elapsed time comes from here
             MethodInfo log = typeof(FormDL5).GetMethod("LogDataToFile", Any);
             for (int ms = 0, i = 0; ms <= corners[corners.Length - 2] * 1000; ms += FormDL5.SamplingIntervalMilliseconds)
@@ -64,7 +66,7 @@ namespace DL5m.Tests
                 FormDL5.ElapsedTimeMilliseconds = ms;
                 log.Invoke(form, new object[] { (short)Math.Round(corners[i + 1] + f * (corners[i + 3] - corners[i + 1])) });
             }
-            FormDL5.StopLoggingToFile();
+            StartupTests.Field<MenuItem>(logging, "menuItemYes").PerformClick();   // Stop > Yes
             return ReportFile.strReportFileName;
         }
 
@@ -95,6 +97,8 @@ namespace DL5m.Tests
             Assert.Equal(new[] { 98, 72 }, new[] { read.MaxFusePressurePSI, read.MinFusePressurePSI });
             Assert.StartsWith("GPS:", read.strLoggedGPSdata);
             Assert.Equal("", GoNoGo.strStatus);
+            Assert.True(StartupTests.Field<Thread>(logging, "m_th").Join(5000));   // the power thread ends and closes its quit event
+            Assert.False((bool)typeof(FormLogging).GetMethod("EventModify", Any).Invoke(null, new object[] { StartupTests.Field<IntPtr>(logging, "m_hEvtQuit"), 3 }));
         }
 
         // GoNoGo's status of the logged joint: its message, and its code in the report's file name

@@ -64,8 +64,6 @@ namespace DL5m.Tests
             typeof(FormDL5).GetMethod("CleanUpAndThenExitApp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
             Assert.True(powerThread.Join(5000));
             Assert.True(form.IsDisposed);
-            MethodInfo eventModify = typeof(FormDL5).GetMethod("EventModify", BindingFlags.NonPublic | BindingFlags.Static);
-            Assert.False((bool)eventModify.Invoke(null, new object[] { Field<IntPtr>(form, "m_hEvtQuit"), 3 }));   // the thread closed its quit event
             FormDL5.bHasGPS = false;    // set from the hand-held by FormDL5(); the other tests' forms have no GPS
         }
     }

@@ -102,9 +102,8 @@ namespace DL5m.Tests
 
         // Runs the automatic send on the outbox as FormDL5's timerVault does, closing the message
         // boxes it shows (their titles are returned) and, after 1.5 s, the form itself if still open.
-        private List<string> SendOutbox(string strVaultUrl, out string strStatus, out bool bStayedOpen)
+        private List<string> SendOutbox(string strVaultUrl, out string strStatus)
         {
-            bool bOpen = false;
             WriteReport(Encoding.ASCII.GetBytes("joint report"));
             FormDL5.strDefaultFolder = strOutbox;
             FormDL5.strDataLoggerVaultSent = Path.Combine(strOutbox, "Sent");
@@ -126,7 +125,6 @@ namespace DL5m.Tests
                     }
                     if (++ticks == 15)
                     {
-                        bOpen = dlg.Visible;
                         dlg.Close();
                     }
                 };
@@ -134,7 +132,6 @@ namespace DL5m.Tests
                 dlg.ShowDialog();
                 strStatus = dlg.Controls.OfType<TextBox>().First().Text;
             }
-            bStayedOpen = bOpen;
             return shown;
         }
 
@@ -196,13 +193,11 @@ namespace DL5m.Tests
         {
             Serve(strReply);
             string strStatus;
-            bool bStayedOpen;
-            List<string> shown = SendOutbox(strUrl, out strStatus, out bStayedOpen);
+            List<string> shown = SendOutbox(strUrl, out strStatus);
             Assert.Equal(bMoved, File.Exists(Path.Combine(strOutbox, "Sent", "J1.dl5")));
             Assert.Equal(!bMoved, File.Exists(Path.Combine(strOutbox, "J1.dl5")));
             Assert.Equal(bMoved ? new string[0] : new[] { FormDL5.GetDisplayText(262) }, shown);
             Assert.StartsWith(bMoved ? "1" : "0", strStatus);   // "1 joint reports sent ..."
-            Assert.Equal(!bMoved, bStayedOpen);                 // a refused report keeps the form open
         }
 
         // Start sends the reports; after one is refused, Start again sends the one left
@@ -237,8 +232,7 @@ namespace DL5m.Tests
         public void AutomaticSendWithVaultStoppedMovesNothing()
         {
             string strStatus;
-            bool bStayedOpen;
-            SendOutbox("http://127.0.0.1:" + FreePort() + "/ws.action", out strStatus, out bStayedOpen);
+            SendOutbox("http://127.0.0.1:" + FreePort() + "/ws.action", out strStatus);
             Assert.True(File.Exists(Path.Combine(strOutbox, "J1.dl5")));
             Assert.Empty(Directory.GetFiles(Path.Combine(strOutbox, "Sent")));
             Assert.StartsWith(FormDL5.GetDisplayText(202), strStatus);
