@@ -365,8 +365,8 @@ namespace DL5m
                         {
                             strPipeSizeValue = strarrData[1];
                             strPipeSizeUnit = "\" " + strCTSUnit;
-                            strDRwtUnit = (strDRWT.StartsWith("DR")) ? "DR" : "\" WT";
-                            strDRwtValue = (strDRWT.StartsWith("DR")) ? strarrData[3] : strarrData[4];
+                            strDRwtUnit = (strarrData[3] == "D" || strarrData[3] == "-") ? "\" WT" : "DR";
+                            strDRwtValue = (strDRwtUnit == "DR") ? strarrData[3] : strarrData[4];
                         }
                         return true;
                     }

@@ -3,8 +3,9 @@
  * stay read-only above. Each text change and key press checks the remaining allowance from both
  * text boxes against MaxNumOfChars: text changes refresh the label, and key presses other than a
  * backspace are blocked once the allowance reaches zero. Save appends the trimmed entry to the
- * shared report, writes it to file and sets bNotesAppended. Cancel asks before discarding typed text. Load resets the flag
- * and applies the localized texts, which a click on the label re-applies after switching language.
+ * shared report, writes it to file and sets bNotesAppended. Cancel asks before discarding typed
+ * text. Load resets the flag and applies the localized texts, which a click on the label re-applies
+ * after switching language.
  */
 using System;
 using System.Windows.Forms;
