@@ -297,7 +297,7 @@ namespace PowerButtonOverride
 		private const uint OPEN_EXISTING = 3;
 		private const uint FILE_ATTRIBUTE_NORMAL = 0x00000080;
 
-		// stuff for PWB! driver
+		// stuff for PWB1: driver
 		private const uint IOCTL_PWRB_OVERRIDE_ON = 0x000B3E80;
 		private const uint IOCTL_PWRB_OVERRIDE_OFF = 0x000B3E81;
 
@@ -723,7 +723,7 @@ namespace PowerButtonOverride
 					// toggle the backlight and wait for the countdown 
 					dwTimeout = 1000 - g_dwOnKeyDelay;
 					g_OnKeyState = ONKEY_STATE.DELAY_BEFORE_COUNTDOWN_BLTOG;
-					CallBacklightIoctl((uint)IOCTL_BACKLIGHT_TOGGLE);
+					CallBacklightIoctl(IOCTL_BACKLIGHT_TOGGLE);
 					break;
 				case ONKEY_STATE.DELAY_BEFORE_COUNTDOWN_BLTOG:
 					// toggle the backlight back 
@@ -810,8 +810,6 @@ namespace PowerButtonOverride
 		// ProcessTransition - do the right thing when power event notification is received 
 		private void ProcessTransition(uint Flags)
 		{
-			uint dwFlags2 = System.UInt32.MaxValue;
-
 			// mask the uninteresting bits out 
 			Flags &= (POWER_STATE_ON
 				| POWER_STATE_OFF
@@ -823,9 +821,7 @@ namespace PowerButtonOverride
 				| POWER_STATE_RESET
 				| POWER_STATE_USERIDLE);
 
-			dwFlags2 = Flags;
-
-			switch (dwFlags2)
+			switch (Flags)
 			{
 				case 0:
 					// device is resuming 
@@ -913,7 +909,7 @@ namespace PowerButtonOverride
 			}
 
 			// place power notification request to queue 
-			hPower = RequestPowerNotifications(hMsgQ, (int)PBT_TRANSITION);
+			hPower = RequestPowerNotifications(hMsgQ, PBT_TRANSITION);
 			if (hPower == System.IntPtr.Zero)
 			{
 				dwRet = (uint)Marshal.GetLastWin32Error();
