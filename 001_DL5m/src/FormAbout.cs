@@ -117,7 +117,7 @@ namespace DL5m
 
         private void FormAbout_Activated(object sender, EventArgs e)
         {
-            SHapi.SHFullScreen(this.Handle, 0x00000020);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
     }
 }

@@ -526,7 +526,7 @@ namespace DL5m
 
         private void FormFitting_Activated(object sender, System.EventArgs e)
         {
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
 
     }

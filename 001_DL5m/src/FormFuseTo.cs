@@ -353,7 +353,7 @@ namespace DL5m
         {
             hwbt1QuickLaunch.AssociatedControl = this;
             hwbt2WindowsStart.AssociatedControl = this;
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
 
         private void FormFuseTo_Deactivate(object sender, EventArgs e)

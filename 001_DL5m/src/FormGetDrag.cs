@@ -214,7 +214,7 @@ namespace DL5m
         private void FormGetDrag_Activated(object sender, EventArgs e)
         {
             // Runs on every activation, not only on the first.
-            SHapi.SHFullScreen(this.Handle, 32);  // SHFS_HIDESTARTICON
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
 
         private void textBoxManualDrag_KeyPress(object sender, KeyPressEventArgs e)

@@ -392,7 +392,7 @@ namespace DL5m
         private void FormHeater_Activated(object sender, EventArgs e)
         {
             // hide the start icon
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
     } // FormHeater
 } // DL5m

@@ -145,7 +145,7 @@ namespace DL5m
 
       private void FormIFP_Activated(object sender, System.EventArgs e)
       {
-         SHapi.SHFullScreen(this.Handle, 32);
+         SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
       }
 
       private void FormIFP_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)

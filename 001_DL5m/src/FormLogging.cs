@@ -897,7 +897,7 @@ namespace DL5m
 		/// <param name="e"></param>
 		private void FormLogging_Activated(object sender, System.EventArgs e)
 		{
-			SHapi.SHFullScreen( this.Handle, 32 );
+			SHapi.SHFullScreen( this.Handle, SHapi.SHFS_HIDESTARTICON );
 		}
 
 	}  // class: FormLogging

@@ -100,7 +100,7 @@ namespace DL5m
         {
             // This runs on every activation, not only the first showing, so the full-screen call
             // is applied again each time the form regains focus.
-            SHapi.SHFullScreen(base.Handle, 0x20);
+            SHapi.SHFullScreen(base.Handle, SHapi.SHFS_HIDESTARTICON);
             return;
         }
         private void FormMiter_Load(object sender, EventArgs e)

@@ -268,7 +268,7 @@ namespace DL5m
 		{
 			// The SHapi.SHFullScreen call runs on every activation, not just once at load, so it
 			// is reapplied each time the form regains focus.
-			SHapi.SHFullScreen(this.Handle, 32);
+			SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
 		}
 	}
 }

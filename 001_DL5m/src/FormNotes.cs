@@ -236,7 +236,7 @@ namespace DL5m
 		{
 			// Runs on every activation, not just once, so the start icon is hidden again whenever
 			// this form becomes active.
-			SHapi.SHFullScreen(this.Handle, SHapi.SHFS.SHFS_HIDESTARTICON);
+			SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
 		}
 
 	}

@@ -334,7 +334,7 @@ namespace DL5m
 		private void FormOperator_Activated(object sender, System.EventArgs e)
 		{
 			// hide the start icon
-            DL5m.SHapi.SHFullScreen(this.Handle, 32);
+            DL5m.SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
 		}
 
 	}

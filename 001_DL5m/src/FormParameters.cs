@@ -368,7 +368,7 @@ namespace DL5m
 
         private void FormParameters_Activated(object sender, EventArgs e)
         {
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         } 
 
         #region windows forms code 

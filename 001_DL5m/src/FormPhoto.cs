@@ -467,7 +467,7 @@ namespace DL5m
 		/// </summary>
 		private void FormPhoto_Activated(object sender, System.EventArgs e)
 		{		   
-			SHapi.SHFullScreen(this.Handle, 32);	// hide start icon
+			SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);	// hide start icon
 		}
 
 		protected override void Dispose( bool disposing )

@@ -1200,7 +1200,7 @@ namespace DL5m
 		// Hide Start button to avoid hardware button activation
 		private void FormPipeButt_Activated(object sender, EventArgs e)
 		{
-			SHapi.SHFullScreen(this.Handle, (uint)SHapi.MENU_FLAGS.SHFS_HIDESTARTICON);
+			SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
 		}
 	} // public class FormPipeButt : System.Windows.Forms.Form
 } // namespace

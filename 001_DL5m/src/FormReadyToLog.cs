@@ -90,7 +90,7 @@ namespace DL5m
         private void FormReadyToLog_Activated(object sender, EventArgs e) {
             // Hide the Start icon.  This is necessary since the main menu is being overriden.
             //          This may not be necessary on all devices.
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
     }
 }

@@ -412,7 +412,7 @@ namespace DL5m
 
       private void FormSendToVault_Activated(object sender, EventArgs e)
       {
-         SHapi.SHFullScreen(Handle, 32);
+         SHapi.SHFullScreen(Handle, SHapi.SHFS_HIDESTARTICON);
       }
    }
 }

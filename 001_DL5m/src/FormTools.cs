@@ -536,7 +536,7 @@ namespace DL5m
 
         private void FormTools_Activated(object sender, EventArgs e)
         {
-            SHapi.SHFullScreen(this.Handle, (SHapi.SHFS_WIN)(SHapi.SHFS_WIN.SIPPREF | SHapi.SHFS_WIN.TASKBAR));
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_SHOWSIPBUTTON | SHapi.SHFS_SHOWTASKBAR);
         }
 
         private void menuItemIE_Click(object sender, EventArgs e)

@@ -253,7 +253,7 @@ namespace DL5m
 
         private void FormVaultFiles_Activated(object sender, EventArgs e)
         {
-            SHapi.SHFullScreen(this.Handle, 32);
+            SHapi.SHFullScreen(this.Handle, SHapi.SHFS_HIDESTARTICON);
         }
     }
 }
