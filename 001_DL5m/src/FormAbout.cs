@@ -82,7 +82,7 @@ namespace DL5m
             UpdatePressureSenderData();
 
             // When device disconnects, privacy of diagnostic unit details must be maintained, therefore get rid of all data
-            if (FormDL5.CurrentPressureInPSI == -9000) // -9000 is not connected value, so Diagnostic isn't being used
+            if (FormDL5.CurrentPressureInPSI == FusionCalc.NOT_CONNECTED) // not connected, so Diagnostic isn't being used
             {
                 ClearDLdata();
             }

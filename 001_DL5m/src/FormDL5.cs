@@ -1156,12 +1156,12 @@ namespace DL5m
 
         public static bool IsASTMorTR33()
         {
-            return ((appRegistry.FusionTypeSpecCode == 0) || (appRegistry.FusionTypeSpecCode == 15));
+            return ((appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620) || (appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33));
         }
 
         private void GetPipeParameters()
         {
-            if (appRegistry.FusionTypeSpecCode == 0x8)   // dual cont
+            if (appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT)   // dual cont
             {
                 bool bFromPip = false;
 
@@ -1171,7 +1171,7 @@ namespace DL5m
                     {
                         if (bFromPip || bBackFromNotesForm)     // dlg pipe
                         {
-                            appRegistry.DualContainmentPipeType = 1;
+                            appRegistry.DualContainmentPipeType = (int)FormPipeButt.eDualContainmentPipeType.DUAL_CONTAINMENT_OUTER;
                             dlgPipeButt.ShowDialog();
                         }
                         else    // back to menu
@@ -1182,7 +1182,7 @@ namespace DL5m
                     }
                     else
                     {
-                        appRegistry.DualContainmentPipeType = 1;
+                        appRegistry.DualContainmentPipeType = (int)FormPipeButt.eDualContainmentPipeType.DUAL_CONTAINMENT_OUTER;
                         dlgPipeButt.ShowDialog();
                     }
 
@@ -1191,7 +1191,7 @@ namespace DL5m
                         break;  // exit if back
                     }
                     
-                    appRegistry.DualContainmentPipeType = 2;
+                    appRegistry.DualContainmentPipeType = (int)FormPipeButt.eDualContainmentPipeType.DUAL_CONTAINMENT_INNER;
                     dlgPipeButt.ShowDialog();
                     if (StepCode == ActionCode.NEXT)
                     {
@@ -1203,7 +1203,7 @@ namespace DL5m
                     }
                 }
             }
-            else if (appRegistry.FusionTypeSpecCode == 7)   // Sidewall
+            else if (appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL)   // Sidewall
             {
                 bool bFromPip = false;
                 while (true)    // internal
@@ -1242,7 +1242,7 @@ namespace DL5m
             }
             else
             {
-                appRegistry.DualContainmentPipeType = 0;
+                appRegistry.DualContainmentPipeType = (int)FormPipeButt.eDualContainmentPipeType.NOT_DUAL_CONTAIMENT;
                 if (IsASTMorTR33())
                 {
                     bool bFromIFP = false;      // set for ASTM or TR33
@@ -1811,7 +1811,7 @@ namespace DL5m
                     }
                     else
                     {
-                        CurrentPressureInPSI = (short)-9000;
+                        CurrentPressureInPSI = FusionCalc.NOT_CONNECTED;
                     }
                 }
             }   // bNormalMode
@@ -1848,7 +1848,7 @@ namespace DL5m
                     {
                         ++SerialDataErrorCount;
                     }
-                    CurrentPressureInPSI = (short)-9020;
+                    CurrentPressureInPSI = FusionCalc.COMM_ERROR;
 
                     this.serialPortDL4.DiscardInBuffer();
                     this.serialPortDL4.DiscardOutBuffer();
@@ -1886,7 +1886,7 @@ namespace DL5m
                                 CurrentPressureInPSI = (short)-9003;
                                 break;
                             default:
-                                CurrentPressureInPSI = (short)-9021;
+                                CurrentPressureInPSI = FusionCalc.UNKNOWN_ERR;
                                 break;
                         }
                         if (dlgLogging.bFormLoaded)
@@ -2010,7 +2010,7 @@ namespace DL5m
                 }
                 catch
                 {
-                    bar = -9021;
+                    bar = FusionCalc.UNKNOWN_ERR;
                 }
             }
             return bar;

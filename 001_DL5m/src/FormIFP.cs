@@ -108,7 +108,7 @@ namespace DL5m
          linkLabelRange.TabStop = false;
 
          TR33secondsPerInchOD = FormDL5.appRegistry.TR33SecondsPerInchOD;
-         panelTR33secPerInchOD.Visible = panelSeparator.Visible = FormDL5.appRegistry.FusionTypeSpecCode == 15;
+         panelTR33secPerInchOD.Visible = panelSeparator.Visible = FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33;
          UpdateTR33secondsPerInchOD(false);
 
          SetupFormSettingText();

@@ -223,7 +223,7 @@ namespace DL5m
         /// </summary>
         private void ComputePipeAreaFromMiterAngle(double angle)
         {
-            double num = Math.Cos((3.1415926535897931 * angle) / 180);
+            double num = Math.Cos((Math.PI * angle) / 180);
             if (this.radioButtonAngle.Checked && this.checkBoxFirstWye.Checked)
             {
                 // With first-wye checked, the typed angle is ignored. The fixed cosine is about

@@ -189,7 +189,7 @@ namespace DL5m
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(158) +  ": " + FormDL5.appRegistry.FuseIFpressure + FormDL5.appRegistry.PressureUnitText + "\r\n";
 			// Codes 9 and 12 get the heater range and the per-stage pressure table, code 7 gets
 			// only the heater range, and any other code ends after the lines above.
-			if ((FormDL5.appRegistry.FusionTypeSpecCode == 9) || (FormDL5.appRegistry.FusionTypeSpecCode == 12))
+			if ((FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.OTHER) || (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.MITER))
 			{
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(91) + " (" + FormDL5.appRegistry.PressureUnitText + "): \r\n";
@@ -203,7 +203,7 @@ namespace DL5m
 				if (FormDL5.appRegistry.CoolIFpressure != "")
 					textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(43) + "\t" + FormDL5.appRegistry.CoolIFpressure + "\r\n";
 			}
-			else if (FormDL5.appRegistry.FusionTypeSpecCode == 7) 
+			else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL) 
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
 		}
 		#endregion
@@ -222,7 +222,7 @@ namespace DL5m
 			// Bold is set again on every call, so leaving the special case below restores it.
 			textBoxNextJointParam.Font = FormDL5.fontBold;
 			// Only spec code 7 combined with this display language string uses the regular font.
-			if ((FormDL5.appRegistry.FusionTypeSpecCode == 7) && (FormDL5.strDisplayLanguage == "Русский"))
+			if ((FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL) && (FormDL5.strDisplayLanguage == "Русский"))
 				textBoxNextJointParam.Font = FormDL5.fontRegular;
 			BuildParameterText();
 		}

@@ -605,9 +605,9 @@ namespace DL5m
 				linkLabelTypeAndSpec.Text += "\n"  + FormDL5.appRegistry.Specification;
 			}
 
-			if (FormDL5.appRegistry.DualContainmentPipeType == 1)
+			if (FormDL5.appRegistry.DualContainmentPipeType == ((int)eDualContainmentPipeType.DUAL_CONTAINMENT_OUTER))
 				linkLabelTypeAndSpec.Text += FormDL5.GetDisplayText(143);
-			else if (FormDL5.appRegistry.DualContainmentPipeType == 2)
+			else if (FormDL5.appRegistry.DualContainmentPipeType == ((int)eDualContainmentPipeType.DUAL_CONTAINMENT_INNER))
 				linkLabelTypeAndSpec.Text += FormDL5.GetDisplayText(144);
 		
 			this.checkBoxScanBarcode.Text = FormDL5.GetDisplayText(223);
@@ -728,7 +728,7 @@ namespace DL5m
 				FormDL5.appRegistry.PipeMaterial = this.comboBoxMaterial.SelectedItem.ToString().Trim();
 				FormDL5.appRegistry.UnlistedMaterial = this.textBoxUnlistedMaterial.Text.Trim();
 				
-				if (FormDL5.appRegistry.DualContainmentPipeType == 2)
+				if (FormDL5.appRegistry.DualContainmentPipeType == ((int)eDualContainmentPipeType.DUAL_CONTAINMENT_INNER))
 				{
 					FormDL5.appRegistry.InnerPipeSize = this.textBoxSize.Text.Trim();
 					FormDL5.appRegistry.InnerPipeSizeUnit = this.comboBoxSizeUnit.SelectedItem.ToString().Trim();
@@ -790,7 +790,7 @@ namespace DL5m
 			}
 			else
 			{
-				if (FormDL5.appRegistry.DualContainmentPipeType == 2)
+				if (FormDL5.appRegistry.DualContainmentPipeType == ((int)eDualContainmentPipeType.DUAL_CONTAINMENT_INNER))
 				{
 					strAppend = FormDL5.appRegistry.strPipeDataForReport + "\r\n" + FormDL5.strIndentSpacing;
 					strAppend += FormDL5.GetDisplayText(144) + ":\r\n" + FormDL5.strIndentSpacing;
@@ -820,7 +820,7 @@ namespace DL5m
 						strAppend = FormDL5.appRegistry.PipeMaterial;
 					}
 					strAppend += "\r\n" + FormDL5.strIndentSpacing;
-					if (FormDL5.appRegistry.DualContainmentPipeType == 1)
+					if (FormDL5.appRegistry.DualContainmentPipeType == ((int)eDualContainmentPipeType.DUAL_CONTAINMENT_OUTER))
 					{
 						strAppend += FormDL5.GetDisplayText(143) + ":\r\n" + FormDL5.strIndentSpacing;
 					}
@@ -878,7 +878,7 @@ namespace DL5m
 			} 
 			
 			FormDL5.appRegistry.ODinchesForTR33 = Convert.ToString(ODinInches, System.Globalization.CultureInfo.InvariantCulture);
-			ODinMM = ODinInches * 25.4;
+			ODinMM = ODinInches * FormDL5.INCH_MM;
 			FormDL5.appRegistry.ODinMM = Convert.ToString(ODinMM, System.Globalization.CultureInfo.InvariantCulture);
 
 			double WTinInches = pipeMaterial.GetPipeWTinInches(this.textBoxWT.Text.Trim(), this.comboBoxWTUnit.SelectedItem.ToString().Trim(), ODinInches, FormDL5.appRegistry.FusionTypeSpecCode);
@@ -888,7 +888,7 @@ namespace DL5m
 				return false;
 			} 
 			
-			wallThicknessInMM = WTinInches * 25.4;
+			wallThicknessInMM = WTinInches * FormDL5.INCH_MM;
 			FormDL5.appRegistry.wallThicknessInMM = Convert.ToString(wallThicknessInMM, System.Globalization.CultureInfo.InvariantCulture);
 			
 			double dblPipeArea = pipeMaterial.CalculatePipeArea(WTinInches, ODinInches);

@@ -76,7 +76,7 @@ namespace DL5m
                                       + (FormDL5.IsASTMorTR33() ? FormDL5.GetDisplayText(164) + "\n" : "" )
                                       + (FormDL5.appRegistry.RecFusepressure == "-----" ? "" : fuseText + "\n")
                                       + (FormDL5.appRegistry.RecCoolpressure == "-----" ? "" : coolText + "\n")
-                                      + (FormDL5.appRegistry.FusionTypeSpecCode == 1 ? FormDL5.GetDisplayText(164) + "\n" : ""); // if Butt-ISO21307 Single Setting High IP
+                                      + (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP ? FormDL5.GetDisplayText(164) + "\n" : ""); // if Butt-ISO21307 Single Setting High IP
 
             this.labelInstructions.Text = FormDL5.GetDisplayText(151);
             this.labelOpenClose.Text = FormDL5.GetDisplayText(75);
@@ -125,33 +125,33 @@ namespace DL5m
             wallThicknessInMM = Convert.ToDouble(FormDL5.appRegistry.wallThicknessInMM, CultureInfo.InvariantCulture);
             ODinMM = Convert.ToDouble(FormDL5.appRegistry.ODinMM, CultureInfo.InvariantCulture);
 
-            if (FormDL5.appRegistry.FusionTypeSpecCode == 1) // BUTT-ISO21307_SINGLE_SETTINGS_HIGH_IP
+            if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP) // BUTT-ISO21307_SINGLE_SETTINGS_HIGH_IP
                 GetButtISO21307singleHighIPparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 2) // BUTT-ISO21307_SINGLE_SETTINGS_LOW_IP
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP) // BUTT-ISO21307_SINGLE_SETTINGS_LOW_IP
                 GetButtISO21307singleLowIPparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 3) // BUTT-ISO21307_DUAL_SETTINGS_LOW_IP
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP) // BUTT-ISO21307_DUAL_SETTINGS_LOW_IP
                 GetButtISO21307dualLowIPparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 4) // BUTT-GIS-PL2-3:2012
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_GIS_PL2_3) // BUTT-GIS-PL2-3:2012
                 GetGIS_PL2_3parameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 5) // BUTT-BRITISH/A.S.
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_PROFUSE) // BUTT-BRITISH/A.S.
                 GetBritishProfuseParameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 6) // WIS 4-32-08
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08) // WIS 4-32-08
                 GetWIS_04_32_08parameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 7) // SIDEWALL
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL) // SIDEWALL
                 GetSidewallparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 8) // DUAL CONTAINMENT
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT) // DUAL CONTAINMENT
                 GetDualContainmentparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 10) // BUTT-DVS_2207-1 PE, PP
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1) // BUTT-DVS_2207-1 PE, PP
                 GetDVS_2207_1parameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 0) // BUTT-ASTM F2620
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620) // BUTT-ASTM F2620
                 GetButtASTM_F2620parameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 11) // BUTT-DVS_2207-11 PP
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11) // BUTT-DVS_2207-11 PP
                 GetDVS_2207_11_PPparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 13) // DS_INF_70_2 PE_HD
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD) // DS_INF_70_2 PE_HD
                 GetDS_INF_70_2_PE_HDparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 14) // DS_INF_70_2 PP
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP) // DS_INF_70_2 PP
                 GetDS_INF_70_2_PPparameters();
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 15) // BUTT-PPI/TR33
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33) // BUTT-PPI/TR33
                 GetButtPPI_TR33parameters();
             else // 9 and 255
                 GetOtherParameters();
@@ -176,7 +176,7 @@ namespace DL5m
             int maxPressure;
             int minPressure;
 
-            if (FormDL5.appRegistry.FusionTypeSpecCode == 7 && FormDL5.appRegistry.EnterForceFromFittingLabel == true)
+            if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL && FormDL5.appRegistry.EnterForceFromFittingLabel == true)
             {
                 FormDL5.appRegistry.RecBeadpressure = FormDL5.appRegistry.BeadIFpressure;
                 FormDL5.appRegistry.RecSoakpressure = FormDL5.appRegistry.SoakIFpressure;
@@ -243,12 +243,12 @@ namespace DL5m
                                      + (FormDL5.IsASTMorTR33() ? "\n" : "" )
                                      + (FormDL5.appRegistry.RecFusepressure == "-----" ? "" : FormDL5.appRegistry.RecFusepressure + "\n")
                                      + (FormDL5.appRegistry.RecCoolpressure == "-----" ? "" : FormDL5.appRegistry.RecCoolpressure + "\n")
-                                     + (FormDL5.appRegistry.FusionTypeSpecCode == 1 ? " " : ""); // if Butt-ISO21307 Single Setting High IP
+                                     + (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP ? " " : ""); // if Butt-ISO21307 Single Setting High IP
 
             string beadTime = FormDL5.appRegistry.RecBeadTime;
             if (FormDL5.IsASTMorTR33())
                 beadTime = "";
-            else if (FormDL5.appRegistry.FusionTypeSpecCode == 1)
+            else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP)
                 beadTime = "1.0mm";
 
             this.labelTimes.Text = beadTime + "\n"
@@ -256,7 +256,7 @@ namespace DL5m
                                  + (FormDL5.IsASTMorTR33() ? FormDL5.appRegistry.RecBeadTime + "\n" : "" )
                                  + (FormDL5.appRegistry.RecFusepressure == "-----" ? "" : FormDL5.appRegistry.RecFuseTime + "\n")
                                  + (FormDL5.appRegistry.RecCoolpressure == "-----" ? "" : FormDL5.appRegistry.RecCoolTime + "\n")
-                                 + (FormDL5.appRegistry.FusionTypeSpecCode == 1 ? FormDL5.appRegistry.RecBeadTime : ""); // if Butt-ISO21307 Single Setting High IP
+                                 + (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP ? FormDL5.appRegistry.RecBeadTime : ""); // if Butt-ISO21307 Single Setting High IP
 
 
             this.labelOpenCloseTime.Text = FormDL5.appRegistry.RecOpenCloseTime;

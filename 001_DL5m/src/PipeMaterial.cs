@@ -98,7 +98,7 @@ namespace DL5m
                 case "DR":
                     // A DR of exactly 17 is replaced only when SpecStandard is 6; every other
                     // standard divides by the ratio as entered.
-                    if ((SpecStandard == 6) && (dblWTval == 17))
+                    if ((SpecStandard == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08) && (dblWTval == 17))
                     { //DS/INF-55/DR17 to DR17.6
                         dblWTval = 17.6;
                     }
@@ -106,7 +106,7 @@ namespace DL5m
                 case "\" WT":
                     return dblWTval;
                 case "mm WT":
-                    return dblWTval / 25.4;
+                    return dblWTval / FormDL5.INCH_MM;
             }
             return 0;
         }
@@ -145,7 +145,7 @@ namespace DL5m
                 case "mm OD":
                     try
                     {
-                        dblSize = Convert.ToDouble(strPipeSize) / 25.4;
+                        dblSize = Convert.ToDouble(strPipeSize) / FormDL5.INCH_MM;
                     }
                     catch
                     {
