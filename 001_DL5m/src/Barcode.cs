@@ -193,7 +193,7 @@ namespace DL5m
                 return false;
             }
 
-            strMfgLotCode = ((int)(v62_1 * 62 * 62 * 62 + v62_2 * 62 * 62 + v62_3 * 62 + v62_4))
+            strMfgLotCode = (v62_1 * 62 * 62 * 62 + v62_2 * 62 * 62 + v62_3 * 62 + v62_4)
                 .ToString();
             return true;
         }
@@ -222,7 +222,7 @@ namespace DL5m
                 return false;
             }
 
-            strProductionDate = ((int)(v62_1 * 62 * 62 + v62_2 * 62 + v62_3)).ToString();
+            strProductionDate = (v62_1 * 62 * 62 + v62_2 * 62 + v62_3).ToString();
 
             if ( strProductionDate.Length > 2)
             {
@@ -299,7 +299,7 @@ namespace DL5m
                 return false;
             }
 
-            iIndex = (int)( v62_1 * 62 * 62 + v62_2 * 62 + v62_3);
+            iIndex = v62_1 * 62 * 62 + v62_2 * 62 + v62_3;
 
             FC = (iIndex - 1) % 378;
             O_D = ((iIndex - 1) - FC) / 378;

@@ -1187,11 +1187,11 @@ namespace DL5m
                 MinCoolIFPpsi = 21.75;
             }
 
-            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM(((double)wallThicknessInMM * 0.1) + 0.5, true);
-            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)((double)wallThicknessInMM * 10.0 + 60.0));
-            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)((double)wallThicknessInMM * 0.1 + 4.49));
+            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM((wallThicknessInMM * 0.1) + 0.5, true);
+            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)(wallThicknessInMM * 10.0 + 60.0));
+            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)(wallThicknessInMM * 0.1 + 4.49));
             FormDL5.appRegistry.RecFuseTime = TimeInHmmSS(10);
-            double TemporaryCoolTimeInSeconds = ((double)wallThicknessInMM * 10.0);
+            double TemporaryCoolTimeInSeconds = (wallThicknessInMM * 10.0);
             if (this.ODinMM <= 500.0)
             {
                 TemporaryCoolTimeInSeconds = TemporaryCoolTimeInSeconds + 60.0;
@@ -1254,11 +1254,11 @@ namespace DL5m
             MaxCoolIFPpsi = 90;
             MinCoolIFPpsi = 60;
 
-            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM((0.15 * (double)wallThicknessInMM) + 1.0, false);
-            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)(11.0 * (double)wallThicknessInMM));
-            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)(0.1 * (double)wallThicknessInMM + 8.49));
+            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM((0.15 * wallThicknessInMM) + 1.0, false);
+            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)(11.0 * wallThicknessInMM));
+            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)(0.1 * wallThicknessInMM + 8.49));
             FormDL5.appRegistry.RecFuseTime = "-----"; // There is no Fuse Pressure specification for ISO21307 Single setting High IP, just set it a value in the part
-            FormDL5.appRegistry.RecCoolTime = TimeInHmmSS((int)(((double)wallThicknessInMM * 0.43) * 60.0));
+            FormDL5.appRegistry.RecCoolTime = TimeInHmmSS((int)((wallThicknessInMM * 0.43) * 60.0));
         }
 
         // BUTT-ISO21307_SINGLE_SETTINGS_LOW_IP
@@ -1311,11 +1311,11 @@ namespace DL5m
             MaxCoolIFPpsi = 27.55;
             MinCoolIFPpsi = 21.75;
 
-            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM((0.1 * (double)wallThicknessInMM) + 0.5, true);
-            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)(11.0 * (double)wallThicknessInMM));
-            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)(0.1 * (double)wallThicknessInMM + 4.49));
+            FormDL5.appRegistry.RecBeadTime = BeadSizeInMM((0.1 * wallThicknessInMM) + 0.5, true);
+            FormDL5.appRegistry.RecSoakTime = TimeInHmmSS((int)(11.0 * wallThicknessInMM));
+            FormDL5.appRegistry.RecOpenCloseTime = TimeInHmmSS((int)(0.1 * wallThicknessInMM + 4.49));
             FormDL5.appRegistry.RecFuseTime = "-----"; // There is no Fuse Pressure specification for ISO21307 Single setting Low IP, just set it a value in the part
-            FormDL5.appRegistry.RecCoolTime = TimeInHmmSS((int)((double)(wallThicknessInMM + 3.0) * 60.0));
+            FormDL5.appRegistry.RecCoolTime = TimeInHmmSS((int)((wallThicknessInMM + 3.0) * 60.0));
         }
 
         private string BeadSizeInMM(double BeadSize, bool bLimit6mm)

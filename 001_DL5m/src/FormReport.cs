@@ -912,13 +912,13 @@ namespace DL5m {
             }
             try {
                 for (int i = 1; i < FormDL5.JointReport.aListPressurePSI.Count - 3; i++) {
-                    int diffTimeMS = (int)((int)FormDL5.JointReport.aListTimeMS[i] - (int)FormDL5.JointReport.aListTimeMS[i + 1]);
+                    int diffTimeMS = (int)FormDL5.JointReport.aListTimeMS[i] - (int)FormDL5.JointReport.aListTimeMS[i + 1];
                     if (Math.Abs(diffTimeMS) <= 1400) {
-                        int diffPress = (int)((short)FormDL5.JointReport.aListPressurePSI[i] -
-                            (short)FormDL5.JointReport.aListPressurePSI[i + 1]);
+                        int diffPress = (short)FormDL5.JointReport.aListPressurePSI[i] -
+                            (short)FormDL5.JointReport.aListPressurePSI[i + 1];
                         if (Math.Abs(diffPress) < CUT_OFF_PSI) {
-                            diffPress = (int)((short)FormDL5.JointReport.aListPressurePSI[i - 1] -
-                                (short)FormDL5.JointReport.aListPressurePSI[i + 2]);
+                            diffPress = (short)FormDL5.JointReport.aListPressurePSI[i - 1] -
+                                (short)FormDL5.JointReport.aListPressurePSI[i + 2];
 
                             if (Math.Abs(diffPress) < CUT_OFF_PSI) {
                                 if (!((((short)FormDL5.JointReport.aListPressurePSI[i - 1] >=
@@ -968,7 +968,7 @@ namespace DL5m {
                 int numPlotItems = FormDL5.JointReport.aListTimeMS.Count;
                 if (numPlotItems > 2) {
                     int backup = (int)FormDL5.JointReport.aListTimeMS[numPlotItems - 1];
-                    searchTimeLimit = (int)((int)FormDL5.JointReport.aListTimeMS[numPlotItems - 1] * SearchPercent / 100);
+                    searchTimeLimit = (int)FormDL5.JointReport.aListTimeMS[numPlotItems - 1] * SearchPercent / 100;
                     i = numPlotItems - 2; //!!! Oftentimes, the index i works with -1
                     for (; i > 0; i--) {
                         int tempValue = (short)FormDL5.JointReport.aListPressurePSI[i] - (short)FormDL5.JointReport.aListPressurePSI[i - 1];
@@ -1375,9 +1375,9 @@ namespace DL5m {
 
             for (; i < FormDL5.JointReport.aListPressurePSI.Count; i++) {
                 int x1 = TimeToXcoord((int)FormDL5.JointReport.aListTimeMS[i - 1], rectPlot);
-                int y1 = psiToYcoord((int)((short)FormDL5.JointReport.aListPressurePSI[i - 1]), rectPlot);
+                int y1 = psiToYcoord((short)FormDL5.JointReport.aListPressurePSI[i - 1], rectPlot);
                 int x2 = TimeToXcoord((int)FormDL5.JointReport.aListTimeMS[i], rectPlot);
-                int y2 = psiToYcoord((int)((short)FormDL5.JointReport.aListPressurePSI[i]), rectPlot);
+                int y2 = psiToYcoord((short)FormDL5.JointReport.aListPressurePSI[i], rectPlot);
 
                 Pen linePen;
                 if (y1 > rectPlot.Bottom && y2 > rectPlot.Bottom) {
@@ -1447,7 +1447,7 @@ namespace DL5m {
                   FormDL5.JointReport.MinCoolTimeInSeconds - FormDL5.JointReport.MinFuseTimeInSeconds)
                   * _SECONDS;
             } else {
-                switchOver = (int)FrontEndTime;
+                switchOver = FrontEndTime;
             }
             /*
             |          /|                     /|
@@ -1490,7 +1490,7 @@ namespace DL5m {
             }
             // if rectW is negative, the following line does not show anything
             if (rectW > 0) {
-                e.Graphics.FillRectangle((Brush)new SolidBrush(Color.LightSalmon),
+                e.Graphics.FillRectangle(new SolidBrush(Color.LightSalmon),
                    plotX, plotY, rectW, rectH);
             }
             //---------------
@@ -1524,7 +1524,7 @@ namespace DL5m {
             }
             // Following line does not show anything if rectW is negative
             if (rectW > 0) {
-                e.Graphics.FillRectangle((Brush)new SolidBrush(Color.LightGreen),
+                e.Graphics.FillRectangle(new SolidBrush(Color.LightGreen),
                     plotX, plotY, rectW, rectH);
             }
             //---------------
@@ -1541,7 +1541,7 @@ namespace DL5m {
                 rectW += plotX - rectPlot.Left;
                 plotX = rectPlot.Left;
             }
-            e.Graphics.FillRectangle((Brush)new SolidBrush(Color.LightPink),
+            e.Graphics.FillRectangle(new SolidBrush(Color.LightPink),
                 plotX, plotY, rectW, rectH);
             //---------------
             // 4. Plot Fusion Time and Pressure
@@ -1553,7 +1553,7 @@ namespace DL5m {
             if ((rectW + plotX) > rectPlot.Right) {
                 rectW = rectPlot.Right - plotX;
             }
-            e.Graphics.FillRectangle((Brush)new SolidBrush(Color.LightBlue),
+            e.Graphics.FillRectangle(new SolidBrush(Color.LightBlue),
                 plotX, plotY, rectW, rectH);
 
             //---------------
@@ -1573,7 +1573,7 @@ namespace DL5m {
             if ((rectW + plotX) > rectPlot.Right) {
                 rectW = rectPlot.Right - plotX;
             }
-            e.Graphics.FillRectangle((Brush)brush,
+            e.Graphics.FillRectangle(brush,
                 plotX, plotY, rectW, rectH);
         }
 

@@ -43,7 +43,7 @@ namespace DL5m
       if (FormReport.FrontEndTime > 5000 && FormDL5.JointReport.aListPressurePSI.Count > 5 && FormReport.FrontEndPlotStartInx > 2)
       {
         // data exists
-        Status &= ~(short)InsufficientData;
+        Status &= ~InsufficientData;
 
         // use integer for MS
         int t = FormReport.FrontEndTime;
@@ -115,8 +115,8 @@ namespace DL5m
     {
       if (FormDL5.JointReport.MinBeadTimeInSeconds == 0)
       {
-        Status &= ~(short)InsufficientBeadupTime;
-        Status &= ~(short)BeadupPressureOutOfRange;
+        Status &= ~InsufficientBeadupTime;
+        Status &= ~BeadupPressureOutOfRange;
       }
     }
 
@@ -188,8 +188,8 @@ namespace DL5m
         // the one second penalty has to be put into every spec range
         if (ActualHeatSoakTime >= (SpecifiedHeatSoakTime - _SECONDS))
         {
-          Status &= ~(short)InsufficientHeatSoakTime;
-          Status &= ~(short)HeatSoakPressureOutOfRange;
+          Status &= ~InsufficientHeatSoakTime;
+          Status &= ~HeatSoakPressureOutOfRange;
         }
       }
     }
@@ -204,7 +204,7 @@ namespace DL5m
         int OpenCloseTime = (int)FormDL5.JointReport.aListTimeMS[FormReport.SwitchOverInx] - (int)FormDL5.JointReport.aListTimeMS[SoakCycleEndInx];
         if (OpenCloseTime <= (FormDL5.JointReport.MaxOpenCloseTimeInSeconds * _SECONDS))
         { // no Error!
-          Status &= ~(short)ExceededOpenCloseTime;
+          Status &= ~ExceededOpenCloseTime;
         }
       }
     }
@@ -213,8 +213,8 @@ namespace DL5m
     {
       if (FormDL5.JointReport.MinFuseTimeInSeconds == 0)
       { // no Error all pressure ranges and times are OK
-        Status &= ~(short)InsufficientFuseTime;
-        Status &= ~(short)FusePressureOutOfRange;
+        Status &= ~InsufficientFuseTime;
+        Status &= ~FusePressureOutOfRange;
       }
       else
       {
@@ -261,8 +261,8 @@ namespace DL5m
           // but we allow for one second less than that if there was in initial pressure increase 
           if (ActualFuseTime >= (SpecifiedFuseTime - _SECONDS))
           { // no Error! all pressure ranges and times are OK
-            Status &= ~(short)InsufficientFuseTime;
-            Status &= ~(short)FusePressureOutOfRange;
+            Status &= ~InsufficientFuseTime;
+            Status &= ~FusePressureOutOfRange;
           }
         }
       }
@@ -272,8 +272,8 @@ namespace DL5m
     {
       if (FormDL5.JointReport.MinCoolTimeInSeconds == 0)
       {
-        Status &= ~(short)InsufficientCoolTime;
-        Status &= ~(short)CoolPressureOutOfRange;
+        Status &= ~InsufficientCoolTime;
+        Status &= ~CoolPressureOutOfRange;
       }
       else
       {
@@ -321,8 +321,8 @@ namespace DL5m
             // but we allow for one second less than that if there was in initial pressure increase 
             if (ActualCoolTime >= (SpecifiedCoolTime - _SECONDS))
             {
-              Status &= ~(short)InsufficientCoolTime;
-              Status &= ~(short)CoolPressureOutOfRange;
+              Status &= ~InsufficientCoolTime;
+              Status &= ~CoolPressureOutOfRange;
             }
           }
         }

@@ -720,13 +720,13 @@ namespace DL5m
 						ReadStringFromFile(ref strDateAndTime, bReader, true);
 						ReadStringFromFile(ref strOperatorNumber, bReader, true);
 						ReadStringFromFile(ref strJobNumber, bReader, true);
-						JointNumber = (int)bReader.ReadInt32();
+						JointNumber = bReader.ReadInt32();
 						ReadStringFromFile(ref strMachineID, bReader, true);
 						ReadStringFromFile(ref strMachineModel, bReader, true);
 						ReadStringFromFile(ref strPistonArea, bReader, true);
 						ReadStringFromFile(ref strFusionTypeAndSpec, bReader, true);
 						ReadStringFromFile(ref strPipeMaterial, bReader, true);
-						PressureUnitInx = (short)bReader.ReadInt16();
+						PressureUnitInx = bReader.ReadInt16();
 						ReadStringFromFile(ref strPressureUnit, bReader, true);
 						ReadStringFromFile(ref strBeadIFP, bReader, true);
 						ReadStringFromFile(ref strSoakIFP, bReader, true);
@@ -744,21 +744,21 @@ namespace DL5m
 						ReadStringFromFile(ref strRecCoolTime, bReader, true);
 						ReadStringFromFile(ref strDragPressure, bReader, true);
 
-						MaxPressurePSI = (short)bReader.ReadInt16();
+						MaxPressurePSI = bReader.ReadInt16();
 						int NumReadings = 0;
 
 						aListPressurePSI.Clear();
 						aListTimeMS.Clear();
 
-						NumReadings = (int)bReader.ReadInt32();
+						NumReadings = bReader.ReadInt32();
 						if ((NumReadings > 0) && (!HasBytesRemaining(bReader, (long)NumReadings * 6)))
 						{
 							throw new EndOfStreamException();
 						}
 						for (int i = 0; i < NumReadings; i++)
 						{
-							aListTimeMS.Add((int)bReader.ReadInt32());
-							aListPressurePSI.Add((short)bReader.ReadInt16());
+							aListTimeMS.Add(bReader.ReadInt32());
+							aListPressurePSI.Add(bReader.ReadInt16());
 						}
 						ReadStringFromFile(ref strNotes, bReader, true);
 						ReadStringFromFile(ref strDiagnosticInfo, bReader, true);
@@ -823,16 +823,16 @@ namespace DL5m
 						{
 							ReadStringFromFile(ref strAlreTixID, bReader, true);
 
-							FuseToTypeInx = (short)bReader.ReadInt16();
+							FuseToTypeInx = bReader.ReadInt16();
 							ReadStringFromFile(ref strFuseToType, bReader, true);
 							ReadStringFromFile(ref strFuseToPipeMaterial, bReader, true);
-							TR33SecondsPerInchOD = (short)bReader.ReadInt16();
+							TR33SecondsPerInchOD = bReader.ReadInt16();
 
 							ReadStringFromFile(ref strCarriageSNbarcode, bReader, true);
 							ReadStringFromFile(ref strCarriageSerialNumber, bReader, true);
 							ReadStringFromFile(ref strMachineSNbarcode, bReader, true);
 							ReadStringFromFile(ref strMachineSerialNumber, bReader, true);
-							MachineTypeInx = (short)bReader.ReadInt16();
+							MachineTypeInx = bReader.ReadInt16();
 						}   // end version 3 items
 
 		

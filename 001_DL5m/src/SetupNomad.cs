@@ -526,7 +526,7 @@ namespace DL5m
             regLocalMachine = (Registry.LocalMachine).OpenSubKey("Software\\Microsoft\\Shell\\Rai", true);
             try
             {
-                regLocalMachine.SetValue("SessionTimeout", (int)0, RegistryValueKind.DWord);
+                regLocalMachine.SetValue("SessionTimeout", 0, RegistryValueKind.DWord);
             }
             catch (Exception e)
             {
