@@ -2447,7 +2447,6 @@ namespace DL5m
         private string LatLongToDegreesMinutesSeconds(bool bLatitude, double decimalDegrees)
         {
             String minutes;
-            double seconds;
             String cardinalDirection = "";
 
             bool signPositive = (decimalDegrees > 0) ? true : false;
@@ -2487,10 +2486,9 @@ namespace DL5m
             uint min = (uint)minutes1;
 
             // The rest, in tenths, gives the seconds.
-            double seconds1 = (remainder - min * 600d) / 10d;
+            double seconds = (remainder - min * 600d) / 10d;
 
             minutes = Convert.ToString(min);
-            seconds = seconds1;
             // Create a string which includes the calculated values and 
             // symbols for degrees, minutes, and seconds.
             return (deg + "°" + minutes + "'" + seconds.ToString("F1") + "\"" + cardinalDirection);

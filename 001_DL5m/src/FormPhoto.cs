@@ -429,20 +429,17 @@ namespace DL5m
 			Image returnImage = null;
 			using (MemoryStream ms = new MemoryStream(byteArrayIn))
 			{
-				Image image = new Bitmap(ms);
-				returnImage = image;
+				returnImage = new Bitmap(ms);
 			}
 			return returnImage;
 		}
 
 		public static Image CreateImage(byte[] imageData)
 		{
-			Image result;
 			MemoryStream ms = new MemoryStream();	// stays open: the bitmap reads from it for its life
 			ms.Write(imageData, 0, imageData.Length);
 			ms.Position = 0;
-			result = new Bitmap(ms);
-			return result;
+			return new Bitmap(ms);
 		}
 
 		/// <summary>

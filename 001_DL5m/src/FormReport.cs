@@ -408,10 +408,8 @@ namespace DL5m {
         }
 
         private bool IsASTMorTR33report() {
-            bool bProcData= (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_ASTM2620_HEAT ||
-                   FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT);
-
-            return bProcData;
+            return FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_ASTM2620_HEAT ||
+                   FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT;
         }
 
         private bool IsTR33report() {
@@ -1156,7 +1154,6 @@ namespace DL5m {
 
         // TimeCnt unit: mS
         private string TimeCntToHrMnSecSub(int nTimeCount) {
-            string buffer;
             int hr, min, sec;
 
             hr = nTimeCount / _SECONDS / 60 / 60;
@@ -1166,8 +1163,7 @@ namespace DL5m {
             sec = (nTimeCount / _SECONDS) - (min * 60) - (hr * 60 * 60);
             if (sec < 0)
                 sec = 0;
-            buffer = hr.ToString() + ":" + min.ToString("D2") + ":" + sec.ToString("D2");
-            return buffer;
+            return hr.ToString() + ":" + min.ToString("D2") + ":" + sec.ToString("D2");
         }
 
         private void GetPlotParameters() {
@@ -1239,8 +1235,7 @@ namespace DL5m {
                     m_dPressFact = 145;
                     break;
             }
-            double tmp = (double)m_npsiMax / m_dPressFact;
-            m_nPressMax =(int)tmp;
+            m_nPressMax = (int)(m_npsiMax / m_dPressFact);
             int temp1 = m_nPressMax;
             i = GetGridSizeInx(m_nPressMax, 4);
             int maxGridInx = 4;
@@ -1346,7 +1341,7 @@ namespace DL5m {
         }
 
         private int TimeToXcoord(int Time, Rectangle rectPlot) {
-            long i, iReturn;
+            long i;
             long iTemp = rectPlot.Right - rectPlot.Left;
             Time -= m_nTimeMin;   // Adjust to the start index
             if (m_nTimeMax == m_nTimeMin) {
@@ -1354,8 +1349,7 @@ namespace DL5m {
             }
             i = Time * iTemp / (m_nTimeMax - m_nTimeMin) + rectPlot.Left; 
 
-            iReturn = i;
-            return (int)iReturn;
+            return (int)i;
         }
 
         private void PlotData(PaintEventArgs e, Rectangle rectPlot) {
@@ -1423,11 +1417,7 @@ namespace DL5m {
         }
 
         private int GetRangeRectHeight(int PressureInPSI, Rectangle rectPlot) {
-            int rectH;
-
-            rectH = (PressureInPSI * rectPlot.Height / this.m_npsiMax);
-
-            return rectH;
+            return (PressureInPSI * rectPlot.Height / this.m_npsiMax);
         }
 
         private void PlotRanges(PaintEventArgs e, Rectangle rectPlot) {

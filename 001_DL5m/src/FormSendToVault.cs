@@ -323,7 +323,6 @@ namespace DL5m
       public static string InquireVault(string strInquiry)
       {
          HttpWebRequest webRequest = null;
-         WebResponse webResponse = null;
          string strResult = "";
 
          try
@@ -335,7 +334,7 @@ namespace DL5m
             System.Net.ServicePointManager.CertificatePolicy = new MyPolicy();
             try
             {
-               using (var webresponse = webResponse = webRequest.GetResponse())
+               using (WebResponse webResponse = webRequest.GetResponse())
                {
                   try
                   {

@@ -90,14 +90,11 @@ namespace DL5m
                 case 0: //"PSI"
                     return PSItoConvert.ToString("F0");
                 case 1: //"bar"
-                    double a = (double)PSItoConvert / 14.5;
-                    return a.ToString("F1");
+                    return (PSItoConvert / 14.5).ToString("F1");
                 case 2: //kgcm2
-                    double k = (double)PSItoConvert / 14.2;
-                    return k.ToString("F1");
+                    return (PSItoConvert / 14.2).ToString("F1");
                 case 3: //MPa
-                    double m = (double)PSItoConvert / 145;
-                    return m.ToString("F2");
+                    return (PSItoConvert / 145).ToString("F2");
             }
             return PSItoConvert.ToString("F0");
         }
@@ -110,14 +107,11 @@ namespace DL5m
                 case 0: //"PSI"
                     return PSItoConvert.ToString("F2");
                 case 1: //"bar"
-                    double a = (double)PSItoConvert / 14.5;
-                    return a.ToString("F2");
+                    return (PSItoConvert / 14.5).ToString("F2");
                 case 2: //kgcm2
-                    double k = (double)PSItoConvert / 14.2;
-                    return k.ToString("F2");
+                    return (PSItoConvert / 14.2).ToString("F2");
                 case 3: //MPa
-                    double m = (double)PSItoConvert / 145;
-                    return m.ToString("F2");
+                    return (PSItoConvert / 145).ToString("F2");
             }
             return PSItoConvert.ToString("F2");
         }

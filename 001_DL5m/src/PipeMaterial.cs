@@ -92,8 +92,7 @@ namespace DL5m
                 return 0;
             }
 
-            string strWTUnit = strWTunit;
-            switch (strWTUnit)
+            switch (strWTunit)
             {
                 case "DR":
                     // A DR of exactly 17 is replaced only when SpecStandard is 6; every other
@@ -125,8 +124,7 @@ namespace DL5m
             }
             double dblSize = 0;
 
-            string strSizeUnit = strPipeSizeUnit;
-            switch (strSizeUnit)
+            switch (strPipeSizeUnit)
             {
                 case "\" IPS":
                     return GetPipeODfromIPS(strPipeSize);
