@@ -368,7 +368,7 @@ namespace DL5m
             }
         }
 
-        public string MaxSpecMinSpecHeaterTemp
+        public string MaxSpecHeaterTemp
         {
             get
             {

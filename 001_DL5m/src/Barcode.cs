@@ -226,13 +226,13 @@ namespace DL5m
 
             if ( strProductionDate.Length > 2)
             {
-                string str1;
-                string str2;
+                string strYear;
+                string strDayOfYear;
 
-                str1 = strProductionDate.Substring(strProductionDate.Length - 2);
-                str2 = strProductionDate.Substring(0, strProductionDate.Length - 2);
-                DateTime dt = new DateTime(Convert.ToInt32(str1) + 2000, 1, 1, 1, 1, 1);
-                dt = dt.AddDays(Convert.ToInt32(str2) - 1);
+                strYear = strProductionDate.Substring(strProductionDate.Length - 2);
+                strDayOfYear = strProductionDate.Substring(0, strProductionDate.Length - 2);
+                DateTime dt = new DateTime(Convert.ToInt32(strYear) + 2000, 1, 1, 1, 1, 1);
+                dt = dt.AddDays(Convert.ToInt32(strDayOfYear) - 1);
                 strProductionDate = dt.ToString("yyyy/MM/dd");
                 return true;
             }

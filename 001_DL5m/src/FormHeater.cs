@@ -40,9 +40,9 @@ namespace DL5m
             if (FormDL5.appRegistry.MinSpecHeaterTemp.Length > 0)
             {
                 htrTempMin = Convert.ToInt16(FormDL5.appRegistry.MinSpecHeaterTemp);
-                if (FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp.Length > 0)
+                if (FormDL5.appRegistry.MaxSpecHeaterTemp.Length > 0)
                 {
-                    htrTempMax = Convert.ToInt16(FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp);
+                    htrTempMax = Convert.ToInt16(FormDL5.appRegistry.MaxSpecHeaterTemp);
                 }
             }
 
@@ -66,7 +66,7 @@ namespace DL5m
             linkLabelSpecification.Text = FormDL5.GetDisplayText(155) + ": " +
                 FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText +
                 " - " +
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText;
+                FormDL5.appRegistry.MaxSpecHeaterTemp + FormDL5.appRegistry.TempUnitText;
             labelFittingSide.Text = FormDL5.GetDisplayText(285) + ":";
             labelPipeSide.Text = FormDL5.GetDisplayText(286) + ":";
 

@@ -148,7 +148,7 @@ namespace DL5m
         /// Toggling the language reruns SetupFormSettingText, which also reloads the text boxes
         /// from the registry, so values typed but not yet saved are lost.
         /// </summary>
-        private void linkLabelPipeArea_Click(object sender, EventArgs e)
+        private void linkLabelUse_Click(object sender, EventArgs e)
         {
             FormDL5.ToggleDisplayLanguage();
             this.SetupFormSettingText();
@@ -186,19 +186,19 @@ namespace DL5m
             }
             else if (this.radioButtonAngle.Checked)
             {
-                double num2;
+                double angle;
                 try
                 {
-                    num2 = Convert.ToDouble(this.textBoxAngle.Text);
+                    angle = Convert.ToDouble(this.textBoxAngle.Text);
                 }
                 catch
                 {
                     this.textBoxAngle.BackColor = Color.Red;
                     return;
                 }
-                if ((num2 >= 0) && (num2 < 90))
+                if ((angle >= 0) && (angle < 90))
                 {
-                    this.ComputePipeAreaFromMiterAngle(num2);
+                    this.ComputePipeAreaFromMiterAngle(angle);
                 }
                 else
                 {
@@ -223,20 +223,18 @@ namespace DL5m
         /// </summary>
         private void ComputePipeAreaFromMiterAngle(double angle)
         {
-            double num = Math.Cos((Math.PI * angle) / 180);
+            double cosine = Math.Cos((Math.PI * angle) / 180);
             if (this.radioButtonAngle.Checked && this.checkBoxFirstWye.Checked)
             {
                 // With first-wye checked, the typed angle is ignored. The fixed cosine is about
                 // 0.3827, and doubling it gives a divisor of about 0.7654, so the same pipe yields
                 // 5.495 / 0.7654 ≈ "7.18".
-                num = Math.Cos(1.1780972450961724);
-                double result = ((this.OD * this.OD) - (this.ID * this.ID)) * 0.785 / (2 * num);
-                FormDL5.appRegistry.PipeAreaInInchesSqPerMiterAngle = result.ToString("F2");
+                cosine = Math.Cos(1.1780972450961724);
+                FormDL5.appRegistry.PipeAreaInInchesSqPerMiterAngle = (((this.OD * this.OD) - (this.ID * this.ID)) * 0.785 / (2 * cosine)).ToString("F2");
             }
             else
             {
-                double result = ((this.OD * this.OD) - (this.ID * this.ID)) * 0.785 / num;
-                FormDL5.appRegistry.PipeAreaInInchesSqPerMiterAngle = result.ToString("F2");
+                FormDL5.appRegistry.PipeAreaInInchesSqPerMiterAngle = (((this.OD * this.OD) - (this.ID * this.ID)) * 0.785 / cosine).ToString("F2");
             }
             return;
         }
@@ -257,19 +255,19 @@ namespace DL5m
         /// </summary>
         private void textBoxAngle_TextChanged(object sender, EventArgs e)
         {
-            string str = this.textBoxAngle.Text.Trim();
-            if (str.Length > 0)
+            string angleText = this.textBoxAngle.Text.Trim();
+            if (angleText.Length > 0)
             {
-                double num2;
+                double angle;
                 try
                 {
-                    num2 = Convert.ToDouble(str);
+                    angle = Convert.ToDouble(angleText);
                 }
                 catch
                 {
-                    num2 = 0;
+                    angle = 0;
                 }
-                if (num2 > 89.9)
+                if (angle > 89.9)
                 {
                     this.textBoxAngle.Text = "";
                     this.textBoxAngle.BackColor = Color.Red;
@@ -333,7 +331,7 @@ namespace DL5m
             this.linkLabelUse.Size = new Size(0xea, 0x14);
             this.linkLabelUse.TabIndex = 3;
             this.linkLabelUse.Text = "Select one of the following:";
-            this.linkLabelUse.Click += new EventHandler(this.linkLabelPipeArea_Click);
+            this.linkLabelUse.Click += new EventHandler(this.linkLabelUse_Click);
             this.radioButtonPipeArea.Font = new Font("Tahoma", 9f, FontStyle.Bold);
             this.radioButtonPipeArea.Location = new Point(5, 0x26);
             this.radioButtonPipeArea.Name = "radioButtonPipeArea";

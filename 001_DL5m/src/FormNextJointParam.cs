@@ -191,7 +191,7 @@ namespace DL5m
 			// only the heater range, and any other code ends after the lines above.
 			if ((FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.OTHER) || (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.MITER))
 			{
-				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
+				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(91) + " (" + FormDL5.appRegistry.PressureUnitText + "): \r\n";
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + "\t" + FormDL5.GetDisplayText(93) + "\r\n"; 
 				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(40) + "\t" + FormDL5.appRegistry.BeadIFpressure + "\r\n";
@@ -204,7 +204,7 @@ namespace DL5m
 					textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(43) + "\t" + FormDL5.appRegistry.CoolIFpressure + "\r\n";
 			}
 			else if (FormDL5.appRegistry.FusionTypeSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL) 
-				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
+				textBoxNextJointParam.Text = textBoxNextJointParam.Text + (iEntryCount++) + ". " + FormDL5.GetDisplayText(23) + ": " + FormDL5.appRegistry.MinSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + " - " + FormDL5.appRegistry.MaxSpecHeaterTemp + FormDL5.appRegistry.TempUnitText + "\r\n";
 		}
 		#endregion
 		#region Support Methods

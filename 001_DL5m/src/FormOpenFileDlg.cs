@@ -66,11 +66,11 @@ namespace DL5m
                 if(lstAlphaSortedFiles.Count > 1) {
                     // Set '-1' if no item has been selected
                     int iCurInx = -1;
-                    FormTouchList frm2001 = new FormTouchList();
+                    FormTouchList formTouchList = new FormTouchList();
 
                     // Setup the file list.  Note that if there was no previous selection (path is empty), a -1 is used to indicate no
                     //          selection should be made in the list.
-                    frm2001.SetupTouchList(FormDL5.GetDisplayText(106), lstAlphaSortedFiles, iCurInx);
+                    formTouchList.SetupTouchList(FormDL5.GetDisplayText(106), lstAlphaSortedFiles, iCurInx);
 
                     // The truncation warning appears before the list opens, while the wait cursor
                     // is still set.
@@ -80,21 +80,21 @@ namespace DL5m
 
                     Cursor.Current = Cursors.Default;
 
-                    frm2001.ShowDialog();
+                    formTouchList.ShowDialog();
 
                     // Returns file selected, or if it is the last item, this is a request to erase the list:
-                    if(frm2001.SelectedInx == lstAlphaSortedFiles.Count - 1) {
+                    if(formTouchList.SelectedInx == lstAlphaSortedFiles.Count - 1) {
                         // The delete entry is always last; for example, with 3 files indexes 0 to
                         // 2 are files and 3 is delete. Because -1 is checked next, cancelling the
                         // list leaves strFileName empty.
                         DeleteAllfiles();
                     }
-                    else if(frm2001.SelectedInx != -1) {
+                    else if(formTouchList.SelectedInx != -1) {
                         // Return the selection to the calling form:
-                        strFileName = strReportFolder + "\\" + "DL5" + " " + lstAlphaSortedFiles[frm2001.SelectedInx];
+                        strFileName = strReportFolder + "\\" + "DL5" + " " + lstAlphaSortedFiles[formTouchList.SelectedInx];
                     }
                     // Disposed only after SelectedInx has been read.
-                    frm2001.Dispose();
+                    formTouchList.Dispose();
                 }
                 else {
                     Cursor.Current = Cursors.Default;

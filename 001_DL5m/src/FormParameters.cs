@@ -40,7 +40,7 @@ namespace DL5m
                 FormDL5.appRegistry.CoolIFpressure = ""; // No cooling force field on MDL-5
                 FormDL5.appRegistry.CoolIFPpsi = FusionCalc.strConvertIFPtoPSI(FormDL5.appRegistry.CoolIFpressure, FormDL5.appRegistry.PressureUnitInx); 
                 FormDL5.appRegistry.MinSpecHeaterTemp = textBoxMinSpecHeaterTemp.Text.Trim();
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = textBoxMaxSpecMinSpecHeaterTemp.Text.Trim();
+                FormDL5.appRegistry.MaxSpecHeaterTemp = textBoxMaxSpecHeaterTemp.Text.Trim();
                 if (FormDL5.appRegistry.FittingBaseTypeInx == 0)
                 {
                     FormDL5.appRegistry.FittingOD = textBoxODorBaseHoleDiam.Text.Trim();
@@ -216,7 +216,7 @@ namespace DL5m
             textBoxSoak.Text = "0";
             textBoxFuse.Text = "30";
             textBoxMinSpecHeaterTemp.Text = "490"; 
-            textBoxMaxSpecMinSpecHeaterTemp.Text = "510";
+            textBoxMaxSpecHeaterTemp.Text = "510";
             if (FormDL5.appRegistry.FittingBaseTypeInx == 0) // Round
             {
                 textBoxODorBaseHoleDiam.Text = FormDL5.appRegistry.FittingOD;
@@ -339,9 +339,9 @@ namespace DL5m
             processKey.NumericAndBackKeysOnly(textBoxMinSpecHeaterTemp.Text, e);               
         }
 
-        private void textBoxMaxSpecMinSpecHeaterTemp_KeyPress(object sender, KeyPressEventArgs e)
+        private void textBoxMaxSpecHeaterTemp_KeyPress(object sender, KeyPressEventArgs e)
         {
-            processKey.NumericAndBackKeysOnly(textBoxMaxSpecMinSpecHeaterTemp.Text, e);  
+            processKey.NumericAndBackKeysOnly(textBoxMaxSpecHeaterTemp.Text, e);  
         }
 
         private void textBoxODorBaseHoleDiam_KeyPress(object sender, KeyPressEventArgs e)
@@ -395,7 +395,7 @@ namespace DL5m
         private System.Windows.Forms.Panel panelFittingBase;
         private System.Windows.Forms.Label labelDash;
         private System.Windows.Forms.Label labelMinSpecHeaterTemp;
-        private System.Windows.Forms.TextBox textBoxMaxSpecMinSpecHeaterTemp;
+        private System.Windows.Forms.TextBox textBoxMaxSpecHeaterTemp;
         private System.Windows.Forms.TextBox textBoxMinSpecHeaterTemp;
         private System.Windows.Forms.RadioButton radioButtonMM;
         private System.Windows.Forms.RadioButton radioButtonInches;
@@ -431,7 +431,7 @@ namespace DL5m
             this.labelODorBaseHoleDiam = new System.Windows.Forms.Label();
             this.labelFittingBase = new System.Windows.Forms.Label();
             this.labelDash = new System.Windows.Forms.Label();
-            this.textBoxMaxSpecMinSpecHeaterTemp = new System.Windows.Forms.TextBox();
+            this.textBoxMaxSpecHeaterTemp = new System.Windows.Forms.TextBox();
             this.mainMenu1 = new System.Windows.Forms.MainMenu();
             this.menuItemBack = new System.Windows.Forms.MenuItem();
             this.menuItemNext = new System.Windows.Forms.MenuItem();
@@ -649,15 +649,15 @@ namespace DL5m
             this.labelDash.Text = "-";
             this.labelDash.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
-            // textBoxMaxSpecMinSpecHeaterTemp
+            // textBoxMaxSpecHeaterTemp
             // 
-            this.textBoxMaxSpecMinSpecHeaterTemp.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
-            this.textBoxMaxSpecMinSpecHeaterTemp.Location = new System.Drawing.Point(183, 63);
-            this.textBoxMaxSpecMinSpecHeaterTemp.MaxLength = 3;
-            this.textBoxMaxSpecMinSpecHeaterTemp.Name = "textBoxMaxSpecMinSpecHeaterTemp";
-            this.textBoxMaxSpecMinSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
-            this.textBoxMaxSpecMinSpecHeaterTemp.TabIndex = 18;
-            this.textBoxMaxSpecMinSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMaxSpecMinSpecHeaterTemp_KeyPress);
+            this.textBoxMaxSpecHeaterTemp.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+            this.textBoxMaxSpecHeaterTemp.Location = new System.Drawing.Point(183, 63);
+            this.textBoxMaxSpecHeaterTemp.MaxLength = 3;
+            this.textBoxMaxSpecHeaterTemp.Name = "textBoxMaxSpecHeaterTemp";
+            this.textBoxMaxSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
+            this.textBoxMaxSpecHeaterTemp.TabIndex = 18;
+            this.textBoxMaxSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMaxSpecHeaterTemp_KeyPress);
             // 
             // mainMenu1
             // 
@@ -681,7 +681,7 @@ namespace DL5m
             this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
-            this.Controls.Add(this.textBoxMaxSpecMinSpecHeaterTemp);
+            this.Controls.Add(this.textBoxMaxSpecHeaterTemp);
             this.Controls.Add(this.labelDash);
             this.Controls.Add(this.panelFittingBase);
             this.Controls.Add(this.labelMinSpecHeaterTemp);

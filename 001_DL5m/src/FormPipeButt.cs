@@ -25,7 +25,7 @@ namespace DL5m
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuItemBack;
 		private System.Windows.Forms.MenuItem menuItemNext;
-		private System.Windows.Forms.TextBox textBoxMaxSpecMinSpecHeaterTemp;
+		private System.Windows.Forms.TextBox textBoxMaxSpecHeaterTemp;
 		private System.Windows.Forms.Label labelDash;
 		private System.Windows.Forms.TextBox textBoxCool;
 		private System.Windows.Forms.TextBox textBoxFuse;
@@ -95,7 +95,7 @@ namespace DL5m
 			textBoxFuse.Text = FormDL5.appRegistry.FuseIFpressure;
 			textBoxCool.Text = FormDL5.appRegistry.CoolIFpressure;
 			textBoxMinSpecHeaterTemp.Text = FormDL5.appRegistry.MinSpecHeaterTemp;
-			textBoxMaxSpecMinSpecHeaterTemp.Text = FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp;
+			textBoxMaxSpecHeaterTemp.Text = FormDL5.appRegistry.MaxSpecHeaterTemp;
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace DL5m
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuItemBack = new System.Windows.Forms.MenuItem();
 			this.menuItemNext = new System.Windows.Forms.MenuItem();
-			this.textBoxMaxSpecMinSpecHeaterTemp = new System.Windows.Forms.TextBox();
+			this.textBoxMaxSpecHeaterTemp = new System.Windows.Forms.TextBox();
 			this.labelDash = new System.Windows.Forms.Label();
 			this.textBoxCool = new System.Windows.Forms.TextBox();
 			this.textBoxFuse = new System.Windows.Forms.TextBox();
@@ -176,15 +176,15 @@ namespace DL5m
 			this.menuItemNext.Text = "Next >>";
 			this.menuItemNext.Click += new System.EventHandler(this.menuItemNext_Click);
 			// 
-			// textBoxMaxSpecMinSpecHeaterTemp
+			// textBoxMaxSpecHeaterTemp
 			// 
-			this.textBoxMaxSpecMinSpecHeaterTemp.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
-			this.textBoxMaxSpecMinSpecHeaterTemp.Location = new System.Drawing.Point(176, 57);
-			this.textBoxMaxSpecMinSpecHeaterTemp.MaxLength = 3;
-			this.textBoxMaxSpecMinSpecHeaterTemp.Name = "textBoxMaxSpecMinSpecHeaterTemp";
-			this.textBoxMaxSpecMinSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
-			this.textBoxMaxSpecMinSpecHeaterTemp.TabIndex = 30;
-			this.textBoxMaxSpecMinSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMaxSpecMinSpecHeaterTemp_KeyPress);
+			this.textBoxMaxSpecHeaterTemp.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
+			this.textBoxMaxSpecHeaterTemp.Location = new System.Drawing.Point(176, 57);
+			this.textBoxMaxSpecHeaterTemp.MaxLength = 3;
+			this.textBoxMaxSpecHeaterTemp.Name = "textBoxMaxSpecHeaterTemp";
+			this.textBoxMaxSpecHeaterTemp.Size = new System.Drawing.Size(37, 21);
+			this.textBoxMaxSpecHeaterTemp.TabIndex = 30;
+			this.textBoxMaxSpecHeaterTemp.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxMaxSpecHeaterTemp_KeyPress);
 			// 
 			// labelDash
 			// 
@@ -260,7 +260,7 @@ namespace DL5m
 			// panelIpressures
 			// 
 			this.panelIpressures.BackColor = System.Drawing.SystemColors.Info;
-			this.panelIpressures.Controls.Add(this.textBoxMaxSpecMinSpecHeaterTemp);
+			this.panelIpressures.Controls.Add(this.textBoxMaxSpecHeaterTemp);
 			this.panelIpressures.Controls.Add(this.labelDash);
 			this.panelIpressures.Controls.Add(this.textBoxCool);
 			this.panelIpressures.Controls.Add(this.textBoxFuse);
@@ -753,7 +753,7 @@ namespace DL5m
 				FormDL5.appRegistry.CoolIFPpsi = FusionCalc.strConvertIFPtoPSI(FormDL5.appRegistry.CoolIFpressure, FormDL5.appRegistry.PressureUnitInx);
 
 				FormDL5.appRegistry.MinSpecHeaterTemp = textBoxMinSpecHeaterTemp.Text.Trim();
-				FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = textBoxMaxSpecMinSpecHeaterTemp.Text.Trim();
+				FormDL5.appRegistry.MaxSpecHeaterTemp = textBoxMaxSpecHeaterTemp.Text.Trim();
 
 				if (CheckParameters(false))
 				{
@@ -1048,7 +1048,7 @@ namespace DL5m
 		{
 			processKey.DigitKeysOnly(e);
 		}
-		private void textBoxMaxSpecMinSpecHeaterTemp_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void textBoxMaxSpecHeaterTemp_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			processKey.DigitKeysOnly(e);
 		}

@@ -289,17 +289,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "446";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "446";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "230";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "230";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -346,17 +346,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "374";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "446";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "446";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "190";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "230";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "230";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
             int PressureUnitInx = FormDL5.appRegistry.PressureUnitInx;
@@ -402,17 +402,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "428";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "428";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "220";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "220";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -518,17 +518,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "428";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "428";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "220";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "220";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -626,17 +626,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "437";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "464";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "464";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "225";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "240";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "240";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
             int PressureUnitInx = FormDL5.appRegistry.PressureUnitInx;
@@ -700,17 +700,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "437";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "464";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "464";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "225";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "240";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "240";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -803,17 +803,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "437";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "464";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "464";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "225";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "240";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "240";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -926,17 +926,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "400";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "450";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "450";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "204";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "232";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "232";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 
@@ -1138,17 +1138,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "473";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "473";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "245";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "245";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
             int PressureUnitInx = FormDL5.appRegistry.PressureUnitInx;
@@ -1215,17 +1215,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "446";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "446";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "230";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "230";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
             int PressureUnitInx = FormDL5.appRegistry.PressureUnitInx;
@@ -1271,17 +1271,17 @@ namespace DL5m
             if (FormDL5.appRegistry.TempUnitText == "°F")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "392";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "473";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "473";
             }
             else if (FormDL5.appRegistry.TempUnitText == "°C")
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "200";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "245";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "245";
             }
             else
             {
                 FormDL5.appRegistry.MinSpecHeaterTemp = "";
-                FormDL5.appRegistry.MaxSpecMinSpecHeaterTemp = "";
+                FormDL5.appRegistry.MaxSpecHeaterTemp = "";
             }
 
 

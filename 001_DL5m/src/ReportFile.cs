@@ -356,7 +356,7 @@ namespace DL5m
 			strRecFusePressure = theRegistry.RecFusepressure;
 			strRecCoolPressure = theRegistry.RecCoolpressure;
 
-			strMinSpecHeaterTempAndUnit = theRegistry.MinSpecHeaterTemp + theRegistry.TempUnitText + " - " + theRegistry.MaxSpecMinSpecHeaterTemp + theRegistry.TempUnitText;
+			strMinSpecHeaterTempAndUnit = theRegistry.MinSpecHeaterTemp + theRegistry.TempUnitText + " - " + theRegistry.MaxSpecHeaterTemp + theRegistry.TempUnitText;
 			
 			strRecBeadTime = theRegistry.RecBeadTime;
 			strRecSoakTime = theRegistry.RecSoakTime;
