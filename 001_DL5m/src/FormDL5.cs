@@ -149,28 +149,9 @@ namespace DL5m
             updateSoftware = 219, copyReportFiles = 220, resetComputer = 221, help = 222
         };
 
-        // FusionCalc.eFusionTypeAndSpecCode under the names FormPipeButt and FormReport use.
+        // FusionCalc.eFusionTypeAndSpecCode under the names FormPipeButt uses.
         // BUTT_FUSION is butt fusion with no listed specification, where the user enters the interfacial pressures
         public enum eFusionTypeSpecCode { BUTT_FUSION = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER, MITER = (int)FusionCalc.eFusionTypeAndSpecCode.MITER };
-        public enum eFusionTypeAndSpec
-        {
-            HDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620,
-            MDPE_BUTT_ISO_4427_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP,
-            HDPE_BUTT_ISO_4437_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP,
-            MDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP,
-            MDPE_BUTT_EN12201_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_GIS_PL2_3,
-            HDPE_BUTT_EN12201_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_PROFUSE,
-            MDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08,
-            MDPE_SDR11_D478_NO_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL,
-            RECON_ABS_MDPE_TR3_39_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT,
-            GENERIC_PIPE_MDPE_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER,
-            HDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1,
-            RECON_MDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11,
-            GENERIC_PIPE_HDPE_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.MITER,
-            RECON_HDPE_BUTT_ASTM2620_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD,
-            RECON_MDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP,
-            RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT = (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33
-        };
 
         // Test stuff
         public static int demoPressurePSI = 1000;  // psi

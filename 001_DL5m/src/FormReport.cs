@@ -207,7 +207,7 @@ namespace DL5m {
 
             linkLabelTextPage1.Font = FormDL5.fontBold;
             linkLabelTextPage2.Font = FormDL5.fontBold;
-            if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.MDPE_SDR11_D478_NO_HEAT) {
+            if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL) {
                 linkLabelTextPage1.Font = FormDL5.fontRegular;
             }
             if ((FormDL5.strDisplayLanguage == FormDL5.espanolText) || FormDL5.bIsRecon) {
@@ -363,28 +363,28 @@ namespace DL5m {
             linkLabelTextPage3.Text += ItemNum++ + ". " + FormDL5.GetDisplayText(IniFile.LabelNames.HEATER_TEMPS) + ": " + this.GetHeaterTemps() + "\r\n";
 
             switch (FormDL5.JointReport.FusionTypeAndSpecCode) {
-                case (int)FormDL5.eFusionTypeAndSpec.GENERIC_PIPE_MDPE_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.GENERIC_PIPE_HDPE_HEAT:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.OTHER:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.MITER:
                     BuildButtOtherReport();
                     break;
-                case (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_ISO_4427_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_ASTM2620_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_ISO_4437_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_ASTM2620_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_EN12201_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_EN12201_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_AS_NZS_4518_1_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_AS_NZS_4518_1_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.RECON_MDPE_BUTT_ASTM2620_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_ASTM2620_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.RECON_MDPE_BUTT_AS_NZS_4518_1_HEAT:
-                case (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_DUAL_LOW_IP:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_LOW_IP:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_GIS_PL2_3:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_PROFUSE:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_WIS_04_32_08:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_1:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.DVS_2207_11:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33:
                     BuildButtISOreport();
                     break;
-                case (int)FormDL5.eFusionTypeAndSpec.MDPE_SDR11_D478_NO_HEAT:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL:
                     BuildSidewallreport();
                     break;
-                case (int)FormDL5.eFusionTypeAndSpec.RECON_ABS_MDPE_TR3_39_HEAT:
+                case (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT:
                     BuildDualContainmentReport();
                     break;
             }
@@ -408,12 +408,12 @@ namespace DL5m {
         }
 
         private bool IsASTMorTR33report() {
-            return FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.HDPE_BUTT_ASTM2620_HEAT ||
-                   FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT;
+            return FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ASTM_F2620 ||
+                   FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33;
         }
 
         private bool IsTR33report() {
-            return FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.RECON_HDPE_BUTT_AS_NZS_4518_1_HEAT;
+            return FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.PPI_TR_33;
         }
 
         private void BuildSidewallreport() {
@@ -629,7 +629,7 @@ namespace DL5m {
             string StrTempTime = FormDL5.JointReport.strRecBeadTime;
             if (IsASTMorTR33report()) {
                 StrTempTime = "";
-            } else if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_ISO_4427_HEAT) {
+            } else if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP) {
                 StrTempTime = "1.0mm";
             }
 
@@ -712,7 +712,7 @@ namespace DL5m {
                 }
             }
 
-            if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FormDL5.eFusionTypeAndSpec.MDPE_BUTT_ISO_4427_HEAT) { // hard coded: ISO APA specific
+            if (FormDL5.JointReport.FusionTypeAndSpecCode == (int)FusionCalc.eFusionTypeAndSpecCode.BUTT_ISO21307_SINGLE_HIGH_IP) { // hard coded: ISO APA specific
                 this.linkLabelTextPage3.Text += this.strPressureLabelIndentation + FormDL5.GetDisplayText(IniFile.LabelNames.BEAD_FIRST_INTERRUPTION) + "\t" +
                     ((FormDL5.strDisplayLanguage == FormDL5.espanolText) ? "\t" : "    ") + StrTailSpacingForRecon + "\t" +
                     FormDL5.JointReport.strRecBeadTime + "\r\n";
