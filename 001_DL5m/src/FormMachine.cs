@@ -275,7 +275,7 @@ namespace DL5m
                 {
                     if (comboBoxFusionType.SelectedIndex > -1)
                     {
-                        comboBoxFusionType.SelectedIndex = 1;    // Socket Fusion
+                        comboBoxFusionType.SelectedIndex = 1;    // Sidewall Fusion
                         comboBoxFusionType.Visible = false;
                         labelFusionType.Visible = false;
                     }
@@ -319,12 +319,12 @@ namespace DL5m
 			listFusionTypeInEnglish.Clear();
 			comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iButtFusion));
 			listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iButtFusion));
-			comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iSocketFusion));
-			listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iSocketFusion));
-			comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iTotalFusion));
-			listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iTotalFusion));
-            comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iLongTotal));
-            listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iLongTotal));
+			comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iSidewallFusion));
+			listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iSidewallFusion));
+			comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iDualContainment));
+			listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iDualContainment));
+            comboBoxFusionType.Items.Add(FormDL5.GetDisplayText((int)displayTextSrns.iMiter));
+            listFusionTypeInEnglish.Add(FormDL5.GetEnglishText((int)displayTextSrns.iMiter));
             comboBoxFusionType.SelectedIndex = nFusionTypeInx;
 			int nSpecInx;
 			if (comboBoxSpecification.SelectedIndex < 0)
@@ -421,14 +421,14 @@ namespace DL5m
 							break;
 					}
 					break;
-				case 1:		// Socket Fusion
-					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iSocketFusion;
+				case 1:		// Sidewall Fusion
+					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iSidewall;
 					break;
-				case 2:		// Total Fusion
-					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iTotalFusion;
+				case 2:		// Dual Containment
+					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iDualContainment;
 					break;
-				case 3:     // Long Total Fusion
-					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iLongTotalFusion;
+				case 3:     // Miter
+					FormDL5.appRegistry.FusionTypeSpecCode = (int)specCode.iMiter;
 					break;
 			}
 		}
@@ -483,9 +483,9 @@ namespace DL5m
 				FormDL5.appRegistry.SpecificationInEnglish = listSpecInEnglish[comboBoxSpecification.SelectedIndex];
 				FormDL5.appRegistry.SpecificationInx = comboBoxSpecification.SelectedIndex;
 				ConvertSpecIndexToSpecCode();
-				if (FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iSocketFusion
-					|| FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iTotalFusion
-                    || FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iLongTotalFusion)
+				if (FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iSidewall
+					|| FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iDualContainment
+                    || FormDL5.appRegistry.FusionTypeSpecCode == (int)specCode.iMiter)
 				{
 					FormDL5.appRegistry.Specification = "";
 					FormDL5.appRegistry.SpecificationInEnglish = "";

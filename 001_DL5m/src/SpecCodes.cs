@@ -19,9 +19,9 @@ namespace DL5m
         iDSINF_PE = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PE_HD,
         iDSINF_PP = (int)FusionCalc.eFusionTypeAndSpecCode.DS_INF_70_2_PP,
         iUnspecified = (int)FusionCalc.eFusionTypeAndSpecCode.OTHER,
-        iSocketFusion = (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL,           // FormFitting, FormParameters
-        iTotalFusion = (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT,    // outer, then inner pipe
-        iLongTotalFusion = (int)FusionCalc.eFusionTypeAndSpecCode.MITER            // FormPipeButt's Miter button
+        iSidewall = (int)FusionCalc.eFusionTypeAndSpecCode.SIDEWALL,                // FormFitting, FormParameters
+        iDualContainment = (int)FusionCalc.eFusionTypeAndSpecCode.DUAL_CONTAINMENT, // outer, then inner pipe
+        iMiter = (int)FusionCalc.eFusionTypeAndSpecCode.MITER                       // FormPipeButt's Miter button
     }
 
     /// <summary>

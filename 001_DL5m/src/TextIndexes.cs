@@ -17,9 +17,9 @@ namespace DL5m
         iFusionType = 21,       // Fusion Type:
         iSpecification = 22,    // Specification:
         iButtFusion = 24,       // Butt Fusion
-        iSocketFusion = 25,     // Sidewall Fusion, FormDL5.GetPipeParameters code 7
-        iTotalFusion = 26,      // Dual Containment, as FormDL5.IsDualContainment reads it
-        iLongTotal = 160,       // Miter, code 12
+        iSidewallFusion = 25,   // Sidewall Fusion, FormDL5.GetPipeParameters code 7
+        iDualContainment = 26,  // Dual Containment, as FormDL5.IsDualContainment reads it
+        iMiter = 160,           // Miter, code 12
         iType1 = 28,            // Single High IP
         iType2 = 29,            // Single Low IP
         iType3 = 30,            // Dual Low IP
