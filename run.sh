@@ -9,7 +9,7 @@ set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$(mkdir -p "${1:-$ROOT/run}" && cd "${1:-$ROOT/run}" && pwd)
 flock /tmp/build.lock dotnet build "$ROOT/DL5m.slnx" -nologo -v q >/dev/null
-BIN="$ROOT/001_DL5m/bin/Debug/net48"
+BIN="$ROOT/DL5m/bin/Debug/net48"
 export HOME="$RUN/home" MONO_REGISTRY_PATH="$RUN/registry" MONO_IOMAP=all DL5M_RUN="$RUN"
 export DL5M_SERIAL="${DL5M_SERIAL-RX10042}" DL5M_MODEL="${DL5M_MODEL-8}" DL5M_CAMERA="${DL5M_CAMERA-1}"
 export DL5M_GPS_FILE="${DL5M_GPS_FILE-$ROOT/stubs/gps.txt}"
